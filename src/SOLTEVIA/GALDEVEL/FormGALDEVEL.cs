@@ -1,0 +1,746 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Windows.Forms;
+using SOLTEVIA.DCUserControl;
+
+namespace SOLTEVIA.GALDEVEL
+{
+    /// <summary>
+    /// This form house the function of the new control of GALDEVEL.
+    /// </summary>
+    public partial class FormGALDEVEL : System.Windows.Forms.Form
+    {
+        #region Web主题
+        /// <summary>
+        /// Cheaks the web file.
+        /// </summary>
+        /// <param name="mode">The mode mode.</param>
+        /// <param name="imageArray">The image array image array.</param>
+        /// <param name="nameArray">The name array name array.</param>
+        /// <returns>A bool.</returns>
+        private bool CheakWebFile(int mode, System.Collections.ArrayList imageArray, System.Collections.ArrayList nameArray)
+        {
+            bool isGetNewFile = false;
+            string[] temist = GetFileList();
+            if (temist == null)
+                return false;
+            for (int q = 0; q < temist.Length; q++)
+            {
+                if (temist[q].Contains("update"))
+                {
+                    banbenhao = temist[q].Replace("update", "");
+                    isGetNewFile = true;
+                }
+                else if (temist[q].Contains(".png"))
+                    nameArray.Add(temist[q].Replace(".png", ""));
+            }
+            if (isGetNewFile == false)
+            {
+                nameArray.Clear();
+                return false;
+            }
+            if (is320x320)
+            {
+                if (!File.Exists(Application.StartupPath + GifDirectoryWeb320320 + banbenhao))
+                {
+                    try
+                    {
+                        Directory.Delete(Application.StartupPath + GifDirectoryWeb320320, true);
+                    }
+                    catch
+                    {
+                    }
+                    Directory.CreateDirectory(Application.StartupPath + GifDirectoryWeb320320);
+                    for (int q = 0; q < nameArray.Count; q++)
+                        DownLoadFile("ftp://203.0.113.10/soltevia/480480/", Application.StartupPath + GifDirectoryWeb320320, (string)nameArray[q] + ".png");
+                    FileStream fileStream = File.Create(Application.StartupPath + GifDirectoryWeb320320 + banbenhao);
+                    fileStream.Close();
+                    fileStream.Dispose();
+                }
+                else
+                {
+                    for (int q = 0; q < nameArray.Count; q++)
+                    {
+                        if (!File.Exists(Application.StartupPath + GifDirectoryWeb320320 + (string)nameArray[q] + ".png"))
+                            DownLoadFile("ftp://203.0.113.10/soltevia/480480/", Application.StartupPath + GifDirectoryWeb320320, (string)nameArray[q] + ".png");
+                    }
+                    string[] filelist = Directory.GetFiles(Application.StartupPath + GifDirectoryWeb320320, "*.png", SearchOption.TopDirectoryOnly);
+                    filelist = Array.ConvertAll(filelist, Path.GetFileNameWithoutExtension);
+                    for (int q = 0; q < filelist.Length; q++)
+                    {
+                        bool isDell = false;
+                        for (int w = 0; w < nameArray.Count; w++)
+                        {
+                            if (filelist[q].Equals(nameArray[w]))
+                            {
+                                isDell = true;
+                                break;
+                            }
+                        }
+                        if (!isDell)
+                        {
+                            try
+                            {
+                                File.Delete(Application.StartupPath + GifDirectoryWeb320320 + filelist[q] + ".png");
+                            }
+                            catch
+                            {
+                            }
+                        }
+                    }
+                }
+                for (int q = nameArray.Count - 1; q >= 0; q--)
+                {
+                    switch (mode)
+                    {
+                        case 1:
+                            if (!((string)nameArray[q]).Contains("a"))
+                                nameArray.RemoveAt(q);
+                            break;
+                        case 2:
+                            if (!((string)nameArray[q]).Contains("b"))
+                                nameArray.RemoveAt(q);
+                            break;
+                        case 3:
+                            if (!((string)nameArray[q]).Contains("c"))
+                                nameArray.RemoveAt(q);
+                            break;
+                        case 4:
+                            if (!((string)nameArray[q]).Contains("d"))
+                                nameArray.RemoveAt(q);
+                            break;
+                        case 5:
+                            if (!((string)nameArray[q]).Contains("e"))
+                                nameArray.RemoveAt(q);
+                            break;
+                        case 6:
+                            if (!((string)nameArray[q]).Contains("y"))
+                                nameArray.RemoveAt(q);
+                            break;
+                    }
+                }
+                int w3 = 0;
+                while (w3 < nameArray.Count)
+                {
+                    try
+                    {
+                        Bitmap bitmap = new Bitmap(Application.StartupPath + GifDirectoryWeb320320 + (string)nameArray[w3] + ".png");
+                        byte[] buffer = BitmapToByte(bitmap);
+                        bitmap.Dispose();
+                        imageArray.Add(ByteToBitmap(buffer));
+                    }
+                    catch
+                    {
+                    }
+                    w3++;
+                }
+            }
+            else if (is240x240)
+            {
+                if (!File.Exists(Application.StartupPath + GifDirectoryWeb240240 + banbenhao))
+                {
+                    try
+                    {
+                        Directory.Delete(Application.StartupPath + GifDirectoryWeb240240, true);
+                    }
+                    catch
+                    {
+                    }
+                    Directory.CreateDirectory(Application.StartupPath + GifDirectoryWeb240240);
+                    for (int q = 0; q < nameArray.Count; q++)
+                        DownLoadFile(GifFtpDir240240, Application.StartupPath + GifDirectoryWeb240240, (string)nameArray[q] + ".png");
+                    FileStream fileStream = File.Create(Application.StartupPath + GifDirectoryWeb240240 + banbenhao);
+                    fileStream.Close();
+                    fileStream.Dispose();
+                }
+                else
+                {
+                    for (int q = 0; q < nameArray.Count; q++)
+                    {
+                        if (!File.Exists(Application.StartupPath + GifDirectoryWeb240240 + (string)nameArray[q] + ".png"))
+                            DownLoadFile(GifFtpDir240240, Application.StartupPath + GifDirectoryWeb240240, (string)nameArray[q] + ".png");
+                    }
+                    string[] filelist = Directory.GetFiles(Application.StartupPath + GifDirectoryWeb240240, "*.png", SearchOption.TopDirectoryOnly);
+                    filelist = Array.ConvertAll(filelist, Path.GetFileNameWithoutExtension);
+                    for (int q = 0; q < filelist.Length; q++)
+                    {
+                        bool isDell = false;
+                        for (int w = 0; w < nameArray.Count; w++)
+                        {
+                            if (filelist[q].Equals(nameArray[w]))
+                            {
+                                isDell = true;
+                                break;
+                            }
+                        }
+                        if (!isDell)
+                        {
+                            try
+                            {
+                                File.Delete(Application.StartupPath + GifDirectoryWeb240240 + filelist[q] + ".png");
+                            }
+                            catch
+                            {
+                            }
+                        }
+                    }
+                }
+                for (int q = nameArray.Count - 1; q >= 0; q--)
+                {
+                    switch (mode)
+                    {
+                        case 1:
+                            if (!((string)nameArray[q]).Contains("a"))
+                                nameArray.RemoveAt(q);
+                            break;
+                        case 2:
+                            if (!((string)nameArray[q]).Contains("b"))
+                                nameArray.RemoveAt(q);
+                            break;
+                        case 3:
+                            if (!((string)nameArray[q]).Contains("c"))
+                                nameArray.RemoveAt(q);
+                            break;
+                        case 4:
+                            if (!((string)nameArray[q]).Contains("d"))
+                                nameArray.RemoveAt(q);
+                            break;
+                        case 5:
+                            if (!((string)nameArray[q]).Contains("e"))
+                                nameArray.RemoveAt(q);
+                            break;
+                        case 6:
+                            if (!((string)nameArray[q]).Contains("y"))
+                                nameArray.RemoveAt(q);
+                            break;
+                    }
+                }
+                int w2 = 0;
+                while (w2 < nameArray.Count)
+                {
+                    try
+                    {
+                        Bitmap bitmap = new Bitmap(Application.StartupPath + GifDirectoryWeb240240 + (string)nameArray[w2] + ".png");
+                        byte[] buffer = BitmapToByte(bitmap);
+                        bitmap.Dispose();
+                        imageArray.Add(ByteToBitmap(buffer));
+                    }
+                    catch
+                    {
+                    }
+                    w2++;
+                }
+            }
+            else if (is480x480)
+            {
+                if (!File.Exists(Application.StartupPath + GifDirectoryWeb480480 + banbenhao))
+                {
+                    try
+                    {
+                        Directory.Delete(Application.StartupPath + GifDirectoryWeb480480, true);
+                    }
+                    catch
+                    {
+                    }
+                    Directory.CreateDirectory(Application.StartupPath + GifDirectoryWeb480480);
+                    for (int q = 0; q < nameArray.Count; q++)
+                        DownLoadFile("ftp://203.0.113.10/soltevia/480480/", Application.StartupPath + GifDirectoryWeb480480, (string)nameArray[q] + ".png");
+                    FileStream fileStream = File.Create(Application.StartupPath + GifDirectoryWeb480480 + banbenhao);
+                    fileStream.Close();
+                    fileStream.Dispose();
+                }
+                else
+                {
+                    for (int q = 0; q < nameArray.Count; q++)
+                    {
+                        if (!File.Exists(Application.StartupPath + GifDirectoryWeb480480 + (string)nameArray[q] + ".png"))
+                            DownLoadFile("ftp://203.0.113.10/soltevia/480480/", Application.StartupPath + GifDirectoryWeb480480, (string)nameArray[q] + ".png");
+                    }
+                    string[] filelist = Directory.GetFiles(Application.StartupPath + GifDirectoryWeb480480, "*.png", SearchOption.TopDirectoryOnly);
+                    filelist = Array.ConvertAll(filelist, Path.GetFileNameWithoutExtension);
+                    for (int q = 0; q < filelist.Length; q++)
+                    {
+                        bool isDell = false;
+                        for (int w = 0; w < nameArray.Count; w++)
+                        {
+                            if (filelist[q].Equals(nameArray[w]))
+                            {
+                                isDell = true;
+                                break;
+                            }
+                        }
+                        if (!isDell)
+                        {
+                            try
+                            {
+                                File.Delete(Application.StartupPath + GifDirectoryWeb480480 + filelist[q] + ".png");
+                            }
+                            catch
+                            {
+                            }
+                        }
+                    }
+                }
+                for (int q = nameArray.Count - 1; q >= 0; q--)
+                {
+                    switch (mode)
+                    {
+                        case 1:
+                            if (!((string)nameArray[q]).Contains("a"))
+                                nameArray.RemoveAt(q);
+                            break;
+                        case 2:
+                            if (!((string)nameArray[q]).Contains("b"))
+                                nameArray.RemoveAt(q);
+                            break;
+                        case 3:
+                            if (!((string)nameArray[q]).Contains("c"))
+                                nameArray.RemoveAt(q);
+                            break;
+                        case 4:
+                            if (!((string)nameArray[q]).Contains("d"))
+                                nameArray.RemoveAt(q);
+                            break;
+                        case 5:
+                            if (!((string)nameArray[q]).Contains("e"))
+                                nameArray.RemoveAt(q);
+                            break;
+                        case 6:
+                            if (!((string)nameArray[q]).Contains("y"))
+                                nameArray.RemoveAt(q);
+                            break;
+                    }
+                }
+                int w2 = 0;
+                while (w2 < nameArray.Count)
+                {
+                    try
+                    {
+                        Bitmap bitmap = new Bitmap(Application.StartupPath + GifDirectoryWeb480480 + (string)nameArray[w2] + ".png");
+                        byte[] buffer = BitmapToByte(bitmap);
+                        bitmap.Dispose();
+                        imageArray.Add(ByteToBitmap(buffer));
+                    }
+                    catch
+                    {
+                    }
+                    w2++;
+                }
+            }
+            else if (directionB == 0 || directionB == 180)
+            {
+                if (!File.Exists(Application.StartupPath + GifDirectoryWeb320240 + banbenhao))
+                {
+                    try
+                    {
+                        Directory.Delete(Application.StartupPath + GifDirectoryWeb320240, true);
+                    }
+                    catch
+                    {
+                    }
+                    Directory.CreateDirectory(Application.StartupPath + GifDirectoryWeb320240);
+                    for (int q = 0; q < nameArray.Count; q++)
+                        DownLoadFile(GifFtpDir320240, Application.StartupPath + GifDirectoryWeb320240, (string)nameArray[q] + ".png");
+                    FileStream fileStream = File.Create(Application.StartupPath + GifDirectoryWeb320240 + banbenhao);
+                    fileStream.Close();
+                    fileStream.Dispose();
+                }
+                else
+                {
+                    for (int q = 0; q < nameArray.Count; q++)
+                    {
+                        if (!File.Exists(Application.StartupPath + GifDirectoryWeb320240 + (string)nameArray[q] + ".png"))
+                            DownLoadFile(GifFtpDir320240, Application.StartupPath + GifDirectoryWeb320240, (string)nameArray[q] + ".png");
+                    }
+                    string[] filelist = Directory.GetFiles(Application.StartupPath + GifDirectoryWeb320240, "*.png", SearchOption.TopDirectoryOnly);
+                    filelist = Array.ConvertAll(filelist, Path.GetFileNameWithoutExtension);
+                    for (int q = 0; q < filelist.Length; q++)
+                    {
+                        bool isDell = false;
+                        for (int w = 0; w < nameArray.Count; w++)
+                        {
+                            if (filelist[q].Equals(nameArray[w]))
+                            {
+                                isDell = true;
+                                break;
+                            }
+                        }
+                        if (!isDell)
+                        {
+                            try
+                            {
+                                File.Delete(Application.StartupPath + GifDirectoryWeb320240 + filelist[q] + ".png");
+                            }
+                            catch
+                            {
+                            }
+                        }
+                    }
+                }
+                for (int q = nameArray.Count - 1; q >= 0; q--)
+                {
+                    switch (mode)
+                    {
+                        case 1:
+                            if (!((string)nameArray[q]).Contains("a"))
+                                nameArray.RemoveAt(q);
+                            break;
+                        case 2:
+                            if (!((string)nameArray[q]).Contains("b"))
+                                nameArray.RemoveAt(q);
+                            break;
+                        case 3:
+                            if (!((string)nameArray[q]).Contains("c"))
+                                nameArray.RemoveAt(q);
+                            break;
+                        case 4:
+                            if (!((string)nameArray[q]).Contains("d"))
+                                nameArray.RemoveAt(q);
+                            break;
+                        case 5:
+                            if (!((string)nameArray[q]).Contains("e"))
+                                nameArray.RemoveAt(q);
+                            break;
+                        case 6:
+                            if (!((string)nameArray[q]).Contains("y"))
+                                nameArray.RemoveAt(q);
+                            break;
+                    }
+                }
+                int w3 = 0;
+                while (w3 < nameArray.Count)
+                {
+                    try
+                    {
+                        Bitmap bitmap = new Bitmap(Application.StartupPath + GifDirectoryWeb320240 + (string)nameArray[w3] + ".png");
+                        byte[] buffer = BitmapToByte(bitmap);
+                        bitmap.Dispose();
+                        imageArray.Add(ByteToBitmap(buffer));
+                    }
+                    catch
+                    {
+                    }
+                    w3++;
+                }
+            }
+            else
+            {
+                if (!File.Exists(Application.StartupPath + GifDirectoryWeb240320 + banbenhao))
+                {
+                    try
+                    {
+                        Directory.Delete(Application.StartupPath + GifDirectoryWeb240320, true);
+                    }
+                    catch
+                    {
+                    }
+                    Directory.CreateDirectory(Application.StartupPath + GifDirectoryWeb240320);
+                    for (int q = 0; q < nameArray.Count; q++)
+                        DownLoadFile(GifFtpDir240320, Application.StartupPath + GifDirectoryWeb240320, (string)nameArray[q] + ".png");
+                    FileStream fileStream = File.Create(Application.StartupPath + GifDirectoryWeb240320 + banbenhao);
+                    fileStream.Close();
+                    fileStream.Dispose();
+                }
+                else
+                {
+                    for (int q = 0; q < nameArray.Count; q++)
+                    {
+                        if (!File.Exists(Application.StartupPath + GifDirectoryWeb240320 + (string)nameArray[q] + ".png"))
+                            DownLoadFile(GifFtpDir240320, Application.StartupPath + GifDirectoryWeb240320, (string)nameArray[q] + ".png");
+                    }
+                    string[] filelist = Directory.GetFiles(Application.StartupPath + GifDirectoryWeb240320, "*.png", SearchOption.TopDirectoryOnly);
+                    filelist = Array.ConvertAll(filelist, Path.GetFileNameWithoutExtension);
+                    for (int q = 0; q < filelist.Length; q++)
+                    {
+                        bool isDell = false;
+                        for (int w = 0; w < nameArray.Count; w++)
+                        {
+                            if (filelist[q].Equals(nameArray[w]))
+                            {
+                                isDell = true;
+                                break;
+                            }
+                        }
+                        if (!isDell)
+                        {
+                            try
+                            {
+                                File.Delete(Application.StartupPath + GifDirectoryWeb240320 + filelist[q] + ".png");
+                            }
+                            catch
+                            {
+                            }
+                        }
+                    }
+                }
+                for (int q = nameArray.Count - 1; q >= 0; q--)
+                {
+                    switch (mode)
+                    {
+                        case 1:
+                            if (!((string)nameArray[q]).Contains("a"))
+                                nameArray.RemoveAt(q);
+                            break;
+                        case 2:
+                            if (!((string)nameArray[q]).Contains("b"))
+                                nameArray.RemoveAt(q);
+                            break;
+                        case 3:
+                            if (!((string)nameArray[q]).Contains("c"))
+                                nameArray.RemoveAt(q);
+                            break;
+                        case 4:
+                            if (!((string)nameArray[q]).Contains("d"))
+                                nameArray.RemoveAt(q);
+                            break;
+                        case 5:
+                            if (!((string)nameArray[q]).Contains("e"))
+                                nameArray.RemoveAt(q);
+                            break;
+                        case 6:
+                            if (!((string)nameArray[q]).Contains("y"))
+                                nameArray.RemoveAt(q);
+                            break;
+                    }
+                }
+                int w2 = 0;
+                while (w2 < nameArray.Count)
+                {
+                    try
+                    {
+                        Bitmap bitmap = new Bitmap(Application.StartupPath + GifDirectoryWeb240320 + (string)nameArray[w2] + ".png");
+                        byte[] buffer = BitmapToByte(bitmap);
+                        bitmap.Dispose();
+                        imageArray.Add(ByteToBitmap(buffer));
+                    }
+                    catch
+                    {
+                    }
+                    w2++;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Themes the web.
+        /// </summary>
+        /// <param name="cmd">The cmd cmd.</param>
+        /// <param name="info">The info info.</param>
+        /// <param name="data">The data data.</param>
+        /// <param name="data1">The data1 data1.</param>
+        private void ThemeWeb(int cmd, object info, object data, object data1)
+        {
+            System.Collections.ArrayList imageArray = new System.Collections.ArrayList();
+            System.Collections.ArrayList nameArray = new System.Collections.ArrayList();
+            switch (cmd)
+            {
+                case 0:
+                case 1:
+                case 2:
+                case 3:
+                case 4:
+                case 5:
+                case 6:
+                    if (CheakWebFile(cmd, imageArray, nameArray))
+                    {
+                        ucThemeWeb1.SetThemeWeb(imageArray, nameArray);
+                    }
+                    imageArray.Clear();
+                    nameArray.Clear();
+                    return;
+                case 16:
+                    string myNewName = (string) info + ".gif";
+                    string myStartupName;
+                    if (is320x320)
+                    {
+                        DownLoadFile("ftp://203.0.113.10/soltevia/480480/", Application.StartupPath + GifDirectoryWeb320320, myNewName);
+                        myStartupName = Application.StartupPath + @"\Data\USBLCD\Web\320320\0.gif";
+                        if (File.Exists(myStartupName))
+                            File.Delete(myStartupName);
+                        File.Move(Application.StartupPath + GifDirectoryWeb320320 + myNewName, myStartupName);
+                    }
+                    else if (is240x240)
+                    {
+                        DownLoadFile(GifFtpDir240240, Application.StartupPath + GifDirectoryWeb240240, myNewName);
+                        myStartupName = Application.StartupPath + @"\Data\USBLCD\Web\240240\0.gif";
+                        if (File.Exists(myStartupName))
+                            File.Delete(myStartupName);
+                        File.Move(Application.StartupPath + GifDirectoryWeb240240 + myNewName, myStartupName);
+                    }
+                    else if (is480x480)
+                    {
+                        DownLoadFile("ftp://203.0.113.10/soltevia/480480/", Application.StartupPath + GifDirectoryWeb480480, myNewName);
+                        myStartupName = Application.StartupPath + @"\Data\USBLCD\Web\480480\0.gif";
+                        if (File.Exists(myStartupName))
+                            File.Delete(myStartupName);
+                        File.Move(Application.StartupPath + GifDirectoryWeb480480 + myNewName, myStartupName);
+                    }
+                    else if (directionB == 0 || directionB == 180)
+                    {
+                        DownLoadFile(GifFtpDir320240, Application.StartupPath + GifDirectoryWeb320240, myNewName);
+                        myStartupName = Application.StartupPath + @"\Data\USBLCD\Web\320240\0.gif";
+                        if (File.Exists(myStartupName))
+                            File.Delete(myStartupName);
+                        File.Move(Application.StartupPath + GifDirectoryWeb320240 + myNewName, myStartupName);
+                    }
+                    else
+                    {
+                        DownLoadFile(GifFtpDir240320, Application.StartupPath + GifDirectoryWeb240320, myNewName);
+                        myStartupName = Application.StartupPath + @"\Data\USBLCD\Web\240320\0.gif";
+                        if (File.Exists(myStartupName))
+                            File.Delete(myStartupName);
+                        File.Move(Application.StartupPath + GifDirectoryWeb240320 + myNewName, myStartupName);
+                    }
+                    labelZXCG.Text = "正在载入动画";
+                    labelZXCG.Show();
+                    Application.DoEvents();
+                    isToTimer = false;
+                    isGifMode = false;
+                    System.Threading.Thread.Sleep(100);
+                    ucScreenImageBK1.ucScreenImage1.bitmapBGK = null;
+                    if (imagePicture != null)
+                        imagePicture.Dispose();
+                    imagePicture = null;
+                    myUISubMode = 0;
+                    buttonMS_Mode();
+                    My_Gif_Generate_Event(myStartupName);
+                    ImageCount = 0;
+                    gifCount = 0;
+                    isGifMode = true;
+                    isToTimer = true;
+                    labelZXCG.Hide();
+                    Application.DoEvents();
+                    labelZXCG.Text = "执行中";
+                    return;
+            }
+        }
+        #endregion
+
+        #region 蒙板
+        #region 用户蒙板选择
+        /// <summary>
+        /// Mengbans the select open.
+        /// </summary>
+        private void MengBanSelect_Open()
+        {
+            OpenFileDialog fileDialog = new OpenFileDialog();
+            fileDialog.Filter = "Image(*.PNG)|*.PNG";
+            fileDialog.Title = "Open";
+            if (fileDialog.ShowDialog() == DialogResult.OK)
+            {
+                FileInfo file = new FileInfo(fileDialog.FileName);
+                if (file.Exists)
+                {
+                    Bitmap fileBitmap = new Bitmap(fileDialog.FileName);
+                    if (is480x480)
+                    {
+                        if (fileBitmap.Width > ucScreenImageBK1.ucScreenImage1.Width * 1.5f ||
+                            fileBitmap.Height > ucScreenImageBK1.ucScreenImage1.Height * 1.5f)
+                        {
+                            fileBitmap.Dispose();
+                            fileDialog.Dispose();
+                            MessageBox.Show("分辨率过大");
+                            return;
+                        }
+                    }
+                    else
+                    {
+                        if (fileBitmap.Width > ucScreenImageBK1.ucScreenImage1.Width ||
+                            fileBitmap.Height > ucScreenImageBK1.ucScreenImage1.Height)
+                        {
+                            fileBitmap.Dispose();
+                            fileDialog.Dispose();
+                            MessageBox.Show("分辨率过大");
+                            return;
+                        }
+                    }
+                    fileBitmap.Save(GifDirectory + "\\01.png");
+                    byte[] jbps = BitmapToByte(fileBitmap);
+                    fileBitmap.Dispose();
+                    fileBitmap = ByteToBitmap(jbps);
+                    Bitmap tempBitmap = ucScreenImageBK1.ucScreenImage1.bitmapMB;
+                    ucScreenImageBK1.ucScreenImage1.bitmapMB = fileBitmap; // set the mb bitmap
+                    ucScreenImageBK1.ucScreenImage1.WvalMB = fileBitmap.Width;
+                    ucScreenImageBK1.ucScreenImage1.HvalMB = fileBitmap.Height;
+                    ucScreenImageBK1.ucScreenImage1.XvalMB = fileBitmap.Width / 2;
+                    ucScreenImageBK1.ucScreenImage1.YvalMB = fileBitmap.Height / 2;
+                    if (tempBitmap != null)
+                    {
+                        tempBitmap.Dispose();
+                    }
+                }
+            }
+            fileDialog.Dispose();
+        }
+        #endregion 用户蒙板选择
+
+        #region 获取蒙板文件列表
+        /// <summary>
+        /// Gets the file list mb.
+        /// </summary>
+        /// <returns>A string[].</returns>
+        private string[] GetFileListMB()
+        {
+            string[] downloadFiles;
+            StringBuilder result = new StringBuilder();
+            try
+            {
+                FtpWebRequest reqFTP;
+                if (is320x320)
+                {
+                    reqFTP = (FtpWebRequest)WebRequest.Create(new Uri(GifFtpMBDir320320));
+                }
+                else if (is240x240)
+                {
+                    reqFTP = (FtpWebRequest)WebRequest.Create(new Uri(GifFtpMBDir240240));
+                }
+                else if (is480x480)
+                {
+                    if (myDevicePingMu == 3)
+                    {
+                        reqFTP = (FtpWebRequest)WebRequest.Create(new Uri(GifFtpMBDir480Y));
+                    }
+                    else
+                    {
+                        reqFTP = (FtpWebRequest)WebRequest.Create(new Uri(GifFtpMBDir480480));
+                    }
+                }
+                else if (directionB == 0 || directionB == 180)
+                {
+                    reqFTP = (FtpWebRequest)WebRequest.Create(new Uri(GifFtpMBDir320240));
+                }
+                else
+                {
+                    reqFTP = (FtpWebRequest)WebRequest.Create(new Uri(GifFtpMBDir240320));
+                }
+                reqFTP.Credentials = new NetworkCredential("FTP_USER_PLACEHOLDER", "FTP_PASSWORD_PLACEHOLDER");
+                reqFTP.Method = WebRequestMethods.Ftp.ListDirectory;
+                reqFTP.UseBinary = true;
+                FtpWebResponse response = (FtpWebResponse)reqFTP.GetResponse();
+                StreamReader reader = new StreamReader(response.GetResponseStream());
+                string line = reader.ReadLine();
+                while (line != null)
+                {
+                    result.Append(line);
+                    result.Append("\n");
+                    line = reader.ReadLine();
+                }
+                result.Remove(result.ToString().LastIndexOf('\n'), 1);
+                reader.Close();
+                response.Close();
+                return result.ToString().Split('\n');
+            }
+            catch
+            {
+                downloadFiles = null;
+                return downloadFiles;
+            }
+        }
+        #endregion 获取蒙板文件列表
+        #endregion 蒙板
+    }
+}
