@@ -16,8 +16,6 @@ namespace SOLTEVIA.GALDEVEL
 {
 	public partial class FormGALDEVEL : Form
 	{
-		public delegate void delegateFormGALDEVEL(byte mode, byte[] tpbuf, MouseEventArgs e, Image image);
-
 		public FormGALDEVEL.delegateFormGALDEVEL delegateForm;
 
 		private const int GIF_DELAYS_ARRAY_VAL = 20736;
@@ -396,6 +394,7 @@ namespace SOLTEVIA.GALDEVEL
 			Graphics graphics = Graphics.FromHwnd(IntPtr.Zero);
 			IntPtr hdc = graphics.GetHdc();
 			int deviceCaps = FormGALDEVEL.GetDeviceCaps(hdc, 117);
+			graphics.ReleaseHdc(hdc);
 			return (double)deviceCaps / (double)Screen.PrimaryScreen.Bounds.Height;
 		}
 

@@ -770,6 +770,16 @@ namespace SOLTEVIA.KVMALED6
 				ch,
 				mode
 			};
+			byte[] packet = new byte[bytes.Length + (data == null ? 0 : data.Length)];
+			bytes.CopyTo(packet, 0);
+			if (data != null)
+			{
+				data.CopyTo(packet, bytes.Length);
+			}
+			if (this.delegateForm != null)
+			{
+				this.delegateForm(16, packet, null, this);
+			}
 		}
 
 		private void SendLEDDataOnOff()
@@ -1226,9 +1236,21 @@ namespace SOLTEVIA.KVMALED6
 
 		public void MyTimer_Event()
 		{
+			if (this.hideCount > 0 && --this.hideCount == 0)
+			{
+				this.label1.Hide();
+			}
+			if (!this.isStartTimer)
+			{
+				return;
+			}
 			this.longTimer++;
 			if (this.longTimer >= 8)
 			{
+				this.isStartTimer = false;
+				this.SaveMSData(this.KVMALED6_All_ML + this.nowButton + "proMode.dc");
+				this.label1.Show();
+				this.hideCount = 16;
 				byte[] data = new byte[]
 				{
 					220,

@@ -266,7 +266,7 @@ namespace SOLTEVIA.GALDEVEL
 					myFont61 = font;
 					myColor61 = color;
 					UC_XiTongXinXi_Setting();
-					UC_XiTongXinXi_ScreenImage_Setting(boolNo: true);
+					UC_XiTongXinXi_ScreenImage_Setting(true);
 					myBjxs = binaryReader.ReadBoolean();
 					myTpxs = binaryReader.ReadBoolean();
 					directionB = binaryReader.ReadInt32();

@@ -463,7 +463,7 @@ namespace SOLTEVIA.GALDEVEL
                                 break;
                         }
                         myTextMode = (int)data;
-                        UC_XiTongXinXi_ScreenImage_Setting(tishi: true);
+                        UC_XiTongXinXi_ScreenImage_Setting(true);
                         break;
                     }
                 case 35:
@@ -700,7 +700,7 @@ namespace SOLTEVIA.GALDEVEL
             foreach (DirectoryInfo item in dirList)
             {
                 string fullName = item.FullName;
-                string path = fullName.Replace(sourceDir, destDir);
+                string path = fullName.Replace(dir.FullName, destDir);
                 if (!Directory.Exists(path))
                 {
                     Directory.CreateDirectory(path);
@@ -709,7 +709,7 @@ namespace SOLTEVIA.GALDEVEL
             foreach (FileInfo item2 in fileList)
             {
                 string fullName2 = item2.FullName;
-                string destFileName = fullName2.Replace(sourceDir, destDir);
+                string destFileName = fullName2.Replace(dir.FullName, destDir);
                 File.Copy(fullName2, destFileName, overwrite: true);
             }
         }
@@ -737,7 +737,7 @@ namespace SOLTEVIA.GALDEVEL
         public void ChangeFileTheme()
         {
             int num = myTheme;
-            ReadFileTheme(cun: false);
+            ReadFileTheme(false);
             myTheme = num;
             ucThemeLocal1.Reset_Button();
         }

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Drawing.Text;
 using Newtonsoft.Json;
 using SOLTEVIA.DCUserControl;
-using SOLTEVIA.Common;
 
 namespace SOLTEVIA.GALDEVEL
 {

@@ -5,7 +5,6 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Threading;
-using FormDigital;
 using System.IO.Compression;
 using SOLTEVIA.Properties;
 
@@ -13,8 +12,6 @@ namespace SOLTEVIA.GALDEVEL
 {
     public partial class FormGALDEVEL : Form
     {
-        public delegate void delegateFormGALDEVEL(int mode, object c, byte[] startBuff, object len);
-
         #region
         //==========================功能函数================================
 
@@ -68,7 +65,52 @@ namespace SOLTEVIA.GALDEVEL
 
         private void GifToJPG(Image gif)
         {
-
+            Bitmap bitmap = (Bitmap)gif;
+            byte[] bytes = bitmap.GetPropertyItem(GIF_DELAYS_ARRAY_VAL).Value;
+            FrameDimension objDimension = new FrameDimension(bitmap.FrameDimensionsList[0]);
+            int frameCount = bitmap.GetFrameCount(FrameDimension.Time);
+            int[] frameDelays = new int[frameCount];
+            for (int a = 0; a < frameCount; a++)
+            {
+                if (bytes.Length < (a + 1) * 4)
+                {
+                    bitmap.SelectActiveFrame(objDimension, a);
+                    frameDelays[a] = BitConverter.ToInt32(bitmap.GetPropertyItem(GIF_DELAYS_ARRAY_VAL).Value, 0);
+                }
+                else
+                    frameDelays[a] = BitConverter.ToInt32(bytes, a * 4);
+                if (frameDelays[a] == 0)
+                    frameDelays[a] = 10;
+            }
+            //一次发送的数据
+            byte[] startBuff = new byte[] { 0, 1, 0, 30 };
+            this.delegateForm?.Invoke(0, 0, startBuff, 4);
+            float angle = directionB == 90 ? 0.00000f : directionB == 180 ? 270.00000f : directionB == 270 ? 180.00002f : 90.00002f;
+            ImageCodecInfo jpgCodec = Array.Find(ImageCodecInfo.GetImageEncoders(), codec => codec.FormatID == ImageFormat.Jpeg.Guid);
+            EncoderParameters jpgParameters = new EncoderParameters(1);
+            jpgParameters.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, (long)myDeviceJpgYSL);
+            for (int frame = 0; frame < frameCount; frame++)
+            {
+                bitmap.SelectActiveFrame(objDimension, frame);
+                Image b = ucScreenImageBK1.ucScreenImage1.RotateImg(bitmap, angle);
+                MemoryStream jpgStream = new MemoryStream();
+                b.Save(jpgStream, jpgCodec, jpgParameters);
+                b.Dispose();
+                byte[] bytesJpg = jpgStream.ToArray();
+                this.delegateForm?.Invoke(0, frame + 1, bytesJpg, bytesJpg.Length);
+            }
+            bitmap.Dispose();
+            startBuff = new byte[1024 * 150];//设置本地视频播放数据全局参数
+            startBuff[0] = 1;
+            startBuff[1] = (byte)frameCount;
+            startBuff[2] = (byte)(startBuff[3] = 1);
+            for (int a = 0; a < frameDelays.Length; a++)
+            {
+                startBuff[4 + a] = (byte)(frameDelays[a] * 10);
+                if (frameDelays[a] > 25)
+                    startBuff[4 + a] = 250;
+            }
+            this.delegateForm?.Invoke(0, 0, startBuff, startBuff.Length);
         }
 
         /// <summary>
@@ -94,7 +136,13 @@ namespace SOLTEVIA.GALDEVEL
             {
                 for (int a = 0; a < frameCount; a++)
                 {
-                    frameDelays[a] = BitConverter.ToInt32(bytes, a * 4);
+                    if (bytes.Length < (a + 1) * 4)
+                    {
+                        bitmap.SelectActiveFrame(objDimension, a);
+                        frameDelays[a] = BitConverter.ToInt32(bitmap.GetPropertyItem(GIF_DELAYS_ARRAY_VAL).Value, 0);
+                    }
+                    else
+                        frameDelays[a] = BitConverter.ToInt32(bytes, a * 4);
                     if (frameDelays[a] == 0)
                         frameDelays[a] = 10;
                 }
@@ -430,7 +478,13 @@ namespace SOLTEVIA.GALDEVEL
             gifDelays = new int[frameCount];
             for (int a = 0; a < frameCount; a++)
             {
-                gifDelays[a] = BitConverter.ToInt32(bytes, a * 4) * 10;
+                if (bytes.Length < (a + 1) * 4)
+                {
+                    gif.SelectActiveFrame(objDimension, a);
+                    gifDelays[a] = BitConverter.ToInt32(gif.GetPropertyItem(GIF_DELAYS_ARRAY_VAL).Value, 0) * 10;
+                }
+                else
+                    gifDelays[a] = BitConverter.ToInt32(bytes, a * 4) * 10;
                 if (gifDelays[a] == 0)
                     gifDelays[a] = 100;
             }
@@ -1033,6 +1087,7 @@ namespace SOLTEVIA.GALDEVEL
                 //读取数据
                 GetSystemInfoVal();
                 SetScreenImageVal();
+                ucScreenImageBK1.ucScreenImage1.valM1M6 = new string[] { myVal1, myName1, myVal2, myName2, myVal3, myName3, myVal4, myName4, myVal5, myName5, myVal6, myName6 };
 
                 Form1.CPUTemp = ucInfoImage1.myVal;
                 Form1.CPUUsage = ucInfoImage3.myVal;

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Drawing;
 using System.IO;
 using System.Net;
@@ -692,30 +693,30 @@ namespace SOLTEVIA.GALDEVEL
                 FtpWebRequest reqFTP;
                 if (is320x320)
                 {
-                    reqFTP = (FtpWebRequest)WebRequest.Create(new Uri(GifFtpMBDir320320));
+                    reqFTP = (FtpWebRequest)WebRequest.Create(FtpUri(GifFtpMBDir320320));
                 }
                 else if (is240x240)
                 {
-                    reqFTP = (FtpWebRequest)WebRequest.Create(new Uri(GifFtpMBDir240240));
+                    reqFTP = (FtpWebRequest)WebRequest.Create(FtpUri(GifFtpMBDir240240));
                 }
                 else if (is480x480)
                 {
                     if (myDevicePingMu == 3)
                     {
-                        reqFTP = (FtpWebRequest)WebRequest.Create(new Uri(GifFtpMBDir480Y));
+                        reqFTP = (FtpWebRequest)WebRequest.Create(FtpUri(GifFtpMBDir480Y));
                     }
                     else
                     {
-                        reqFTP = (FtpWebRequest)WebRequest.Create(new Uri(GifFtpMBDir480480));
+                        reqFTP = (FtpWebRequest)WebRequest.Create(FtpUri(GifFtpMBDir480480));
                     }
                 }
                 else if (directionB == 0 || directionB == 180)
                 {
-                    reqFTP = (FtpWebRequest)WebRequest.Create(new Uri(GifFtpMBDir320240));
+                    reqFTP = (FtpWebRequest)WebRequest.Create(FtpUri(GifFtpMBDir320240));
                 }
                 else
                 {
-                    reqFTP = (FtpWebRequest)WebRequest.Create(new Uri(GifFtpMBDir240320));
+                    reqFTP = (FtpWebRequest)WebRequest.Create(FtpUri(GifFtpMBDir240320));
                 }
                 reqFTP.Credentials = new NetworkCredential("FTP_USER_PLACEHOLDER", "FTP_PASSWORD_PLACEHOLDER");
                 reqFTP.Method = WebRequestMethods.Ftp.ListDirectory;
@@ -742,5 +743,74 @@ namespace SOLTEVIA.GALDEVEL
         }
         #endregion 获取蒙板文件列表
         #endregion 蒙板
+
+        #region 云端文件
+        /// <summary>
+        /// FTP 地址：App.config 的 FtpServer 代替代码里的服务器地址
+        /// </summary>
+        private Uri FtpUri(string url)
+        {
+            KeyValueConfigurationElement server = ConfigurationManager.OpenExeConfiguration(typeof(FormGALDEVEL).Assembly.Location).AppSettings.Settings["FtpServer"];
+            return new Uri(server == null ? url : url.Replace("203.0.113.10", server.Value));
+        }
+
+        /// <summary>
+        /// Gets the file list.
+        /// </summary>
+        /// <returns>A string[].</returns>
+        private string[] GetFileList()
+        {
+            string ftpDir;
+            if (is320x320)
+                ftpDir = GifFtpDir320320;
+            else if (is240x240)
+                ftpDir = GifFtpDir240240;
+            else if (is480x480)
+                ftpDir = GifFtpDir480480;
+            else if (directionB == 0 || directionB == 180)
+                ftpDir = GifFtpDir320240;
+            else
+                ftpDir = GifFtpDir240320;
+            try
+            {
+                FtpWebRequest reqFTP = (FtpWebRequest)WebRequest.Create(FtpUri(ftpDir));
+                reqFTP.Credentials = new NetworkCredential("FTP_USER_PLACEHOLDER", "FTP_PASSWORD_PLACEHOLDER");
+                reqFTP.Method = WebRequestMethods.Ftp.ListDirectory;
+                reqFTP.UseBinary = true;
+                FtpWebResponse response = (FtpWebResponse)reqFTP.GetResponse();
+                StreamReader reader = new StreamReader(response.GetResponseStream());
+                string[] fileList = reader.ReadToEnd().Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                reader.Close();
+                response.Close();
+                return fileList;
+            }
+            catch
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Downloads a file; a failure leaves no file.
+        /// </summary>
+        private void DownLoadFile(string ftpDir, string localDir, string fileName)
+        {
+            try
+            {
+                FtpWebRequest reqFTP = (FtpWebRequest)WebRequest.Create(FtpUri(ftpDir + fileName));
+                reqFTP.Credentials = new NetworkCredential("FTP_USER_PLACEHOLDER", "FTP_PASSWORD_PLACEHOLDER");
+                reqFTP.Method = WebRequestMethods.Ftp.DownloadFile;
+                reqFTP.UseBinary = true;
+                FtpWebResponse response = (FtpWebResponse)reqFTP.GetResponse();
+                MemoryStream memoryStream = new MemoryStream();
+                response.GetResponseStream().CopyTo(memoryStream);
+                response.Close();
+                File.WriteAllBytes(localDir + fileName, memoryStream.ToArray());
+            }
+            catch
+            {
+            }
+        }
+        #endregion 云端文件
     }
 }
