@@ -96,6 +96,44 @@ namespace SOLTEVIA.Tests
             typeof(Control).GetMethod("OnMouse" + what, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new MouseEventArgs(button, 1, x, y, 0) });
         }
 
+        /// <summary>Presses the button of that text in a dialog.</summary>
+        public static void Press(Control dialog, string text)
+        {
+            foreach (Control control in dialog.Controls)
+            {
+                if (control is Button && control.Text == text)
+                {
+                    Click(control);
+                    return;
+                }
+            }
+            throw new InvalidOperationException("no button " + text);
+        }
+
+        /// <summary>Fills Mono's file dialog with a path and confirms it.</summary>
+        public static void AnswerFile(string path)
+        {
+            Answer(dialog =>
+            {
+                foreach (Control control in dialog.Controls)
+                    if (control is ComboBox && ((ComboBox)control).DropDownStyle == ComboBoxStyle.DropDown)
+                        control.Text = path;
+                Press(dialog, dialog.Text == "Save" || dialog.Text == "Save As" ? "Save" : "Open");
+            });
+        }
+
+        /// <summary>Confirms the next message box and gives back its text.</summary>
+        public static Func<string> AnswerMessage()
+        {
+            string text = null;
+            Answer(dialog =>
+            {
+                text = (string)dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                Press(dialog, "OK");
+            });
+            return () => text;
+        }
+
         /// <summary>Answers the next dialog (Mono's dialogs are forms) with the given action, from a timer.</summary>
         public static void Answer(Action<Form> answer)
         {
