@@ -25,23 +25,12 @@ namespace SOLTEVIA.GALDEVEL
                         string themeDir = GifDirectory + ThemeML + (string)themeArray[i];
                         if (!File.Exists(themeDir + "\\" + fileName2))
                         {
-                            Bitmap image = null;
-                            if (File.Exists(themeDir + "\\00.png"))
-                                image = ByteToBitmap(File.ReadAllBytes(themeDir + "\\00.png"));
-                            else if (File.Exists(themeDir + "\\" + fileName))
+                            try
                             {
-                                BinaryReader binaryReader = new BinaryReader(new FileStream(themeDir + "\\" + fileName, FileMode.Open));
-                                binaryReader.ReadByte();
-                                binaryReader.ReadBytes(binaryReader.ReadInt32() * 4);
-                                image = ByteToBitmap(binaryReader.ReadBytes(binaryReader.ReadInt32()));
-                                binaryReader.Close();
+                                SaveThemeImage(themeDir);
                             }
-                            if (image != null)
+                            catch
                             {
-                                Bitmap thumbnail = new Bitmap(image, 160, 160 * image.Height / image.Width);
-                                thumbnail.Save(themeDir + "\\" + fileName2, ImageFormat.Png);
-                                thumbnail.Dispose();
-                                image.Dispose();
                             }
                         }
                         images.Add(File.Exists(themeDir + "\\" + fileName2) ? ByteToBitmap(File.ReadAllBytes(themeDir + "\\" + fileName2)) : new Bitmap(160, 120));
@@ -54,6 +43,32 @@ namespace SOLTEVIA.GALDEVEL
                     button_Click_Event(true);
                     ucThemeLocal1.Reset_Button();
                     break;
+            }
+        }
+
+        /// <summary>
+        /// 主题缩略图：由 00.png 或 Theme.zt 的第一帧生成 Theme.png
+        /// </summary>
+        private void SaveThemeImage(string themeDir)
+        {
+            Bitmap image = null;
+            if (File.Exists(themeDir + "\\00.png"))
+                image = ByteToBitmap(File.ReadAllBytes(themeDir + "\\00.png"));
+            else if (File.Exists(themeDir + "\\" + fileName))
+            {
+                using (BinaryReader binaryReader = new BinaryReader(new FileStream(themeDir + "\\" + fileName, FileMode.Open)))
+                {
+                    binaryReader.ReadByte();
+                    binaryReader.ReadBytes(binaryReader.ReadInt32() * 4);
+                    image = ByteToBitmap(binaryReader.ReadBytes(binaryReader.ReadInt32()));
+                }
+            }
+            if (image != null)
+            {
+                Bitmap thumbnail = new Bitmap(image, 160, 160 * image.Height / image.Width);
+                thumbnail.Save(themeDir + "\\" + fileName2, ImageFormat.Png);
+                thumbnail.Dispose();
+                image.Dispose();
             }
         }
 

@@ -16,6 +16,8 @@ namespace SOLTEVIA.Tests
     {
         public static string Bin { get { return Path.GetDirectoryName(typeof(Form1).Assembly.Location); } }
 
+        public static string Repo { get { return Path.GetFullPath(Path.Combine(Bin, "../../../../..")); } }
+
         public static string Data { get { return Path.Combine(Application.StartupPath, "Data"); } }
 
         /// <summary>Lays out the shipped Data again, with the LCD stand-in reporting fbl.</summary>
@@ -42,7 +44,7 @@ namespace SOLTEVIA.Tests
             thread.Start();
             thread.Join();
             if (error != null)
-                throw new Exception(error.Message, error);
+                throw new Exception(error.ToString(), error);
         }
 
         public static Form1 Start(int fbl = 50, int m = 1)
@@ -82,7 +84,7 @@ namespace SOLTEVIA.Tests
 
         public static object Call(object obj, string name, params object[] args)
         {
-            return obj.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, Array.ConvertAll(args, a => a.GetType()), null).Invoke(obj, args);
+            return obj.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(obj, args);
         }
 
         /// <summary>A click as the user makes it (Button, CheckBox and RadioButton react to OnClick).</summary>
