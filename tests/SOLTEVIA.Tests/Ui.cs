@@ -115,20 +115,26 @@ namespace SOLTEVIA.Tests
         /// <summary>Fills Mono's file dialog with a path and confirms it.</summary>
         public static void AnswerFile(string path)
         {
-            Answer(dialog =>
+            Answer(dialog => dialog.Text == "Open" || dialog.Text == "Save", dialog =>
             {
                 foreach (Control control in dialog.Controls)
                     if (control is ComboBox && ((ComboBox)control).DropDownStyle == ComboBoxStyle.DropDown)
                         control.Text = path;
-                Press(dialog, dialog.Text == "Save" || dialog.Text == "Save As" ? "Save" : "Open");
+                Press(dialog, dialog.Text);
             });
+        }
+
+        /// <summary>Confirms the next font or colour dialog as it stands.</summary>
+        public static void AnswerOK()
+        {
+            Answer(dialog => dialog.Text == "Font" || dialog.Text == "Color", dialog => Press(dialog, "OK"));
         }
 
         /// <summary>Confirms the next message box and gives back its text.</summary>
         public static Func<string> AnswerMessage()
         {
             string text = null;
-            Answer(dialog =>
+            Answer(dialog => dialog.GetType().Name == "MessageBoxForm", dialog =>
             {
                 text = (string)dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
                 Press(dialog, "OK");
@@ -136,8 +142,8 @@ namespace SOLTEVIA.Tests
             return () => text;
         }
 
-        /// <summary>Answers the next dialog (Mono's dialogs are forms) with the given action, from a timer.</summary>
-        public static void Answer(Action<Form> answer)
+        /// <summary>Answers the next dialog that matches (Mono's dialogs are forms), from a timer.</summary>
+        public static void Answer(Func<Form, bool> match, Action<Form> answer)
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 200;
@@ -145,7 +151,7 @@ namespace SOLTEVIA.Tests
             {
                 foreach (Form form in Application.OpenForms)
                 {
-                    if (form.Modal)
+                    if (form.Modal && match(form))
                     {
                         timer.Stop();
                         answer(form);
