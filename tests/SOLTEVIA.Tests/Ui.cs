@@ -115,12 +115,12 @@ namespace SOLTEVIA.Tests
         /// <summary>Fills Mono's file dialog with a path and confirms it.</summary>
         public static void AnswerFile(string path)
         {
-            Answer(dialog => dialog.Text == "Open" || dialog.Text == "Save", dialog =>
+            Answer(dialog => dialog.Text == "Open" || dialog.Text.StartsWith("Save"), dialog =>
             {
                 foreach (Control control in dialog.Controls)
                     if (control is ComboBox && ((ComboBox)control).DropDownStyle == ComboBoxStyle.DropDown)
                         control.Text = path;
-                Press(dialog, dialog.Text);
+                Press(dialog, dialog.Text == "Open" ? "Open" : "Save");
             });
         }
 
