@@ -21,7 +21,7 @@ namespace SOLTEVIA.Tests
         public static string Data { get { return Path.Combine(Application.StartupPath, "Data"); } }
 
         /// <summary>Lays out the shipped Data again, with the LCD stand-in reporting fbl.</summary>
-        public static void FreshData(int fbl = 50, int m = 1)
+        public static void FreshData(int fbl = 50, int m = 1, int pm = 1)
         {
             if (Directory.Exists(Data) && Data != Path.Combine(Bin, "Data"))
                 Directory.Delete(Data, true);
@@ -31,7 +31,7 @@ namespace SOLTEVIA.Tests
                 Directory.CreateDirectory(Path.GetDirectoryName(target));
                 File.Copy(file, target, true);
             }
-            File.WriteAllText(Path.Combine(Data, "UsbLcd.txt"), "fbl=" + fbl + "\nm=" + m + "\ncount=0\nysl=90\npm=1\n");
+            File.WriteAllText(Path.Combine(Data, "UsbLcd.txt"), "fbl=" + fbl + "\nm=" + m + "\ncount=0\nysl=90\npm=" + pm + "\n");
             File.Delete(Path.Combine(Data, "UsbDevice.log"));
         }
 
@@ -47,9 +47,9 @@ namespace SOLTEVIA.Tests
                 throw new Exception(error.ToString(), error);
         }
 
-        public static Form1 Start(int fbl = 50, int m = 1)
+        public static Form1 Start(int fbl = 50, int m = 1, int pm = 1)
         {
-            FreshData(fbl, m);
+            FreshData(fbl, m, pm);
             Form1 form1 = new Form1();
             form1.Show();
             Pump(200);
