@@ -74,7 +74,7 @@ namespace SOLTEVIA
             switch (sensor.Kind)
             {
                 case "Temperature":
-                    val = this.ucSystemInfo1.myWendu == 2 ? (sensor.Value * 9 / 5 + 32) + "℉" : sensor.Value + "℃";
+                    val = this.ucSystemInfo1.myWendu == 2 ? Math.Round(sensor.Value * 1.8 + 32) + "℉" : sensor.Value + "℃";
                     break;
                 case "Load":
                     val = sensor.Value + "%";
