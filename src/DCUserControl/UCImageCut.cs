@@ -15,6 +15,8 @@ namespace SOLTEVIA.DCUserControl
 
         public bool is240x240 = false, is320x320 = false, is480x480 = false;
 
+        public int direction = 0;
+
         public Button buttonOK = new Button();
 
         public Button buttonCancel = new Button();
@@ -44,11 +46,12 @@ namespace SOLTEVIA.DCUserControl
             this.buttonOK.Click += (s, e) => this.CutOver(true);
             this.buttonCancel.Click += (s, e) => this.CutOver(false);
             this.SizeChanged += (s, e) => this.LayoutCut();
+            this.VisibleChanged += (s, e) => this.LayoutCut();
         }
 
         private Size CutSize
         {
-            get { return this.is480x480 ? new Size(480, 480) : this.is320x320 ? new Size(320, 320) : this.is240x240 ? new Size(240, 240) : new Size(320, 240); }
+            get { return this.is480x480 ? new Size(480, 480) : this.is320x320 ? new Size(320, 320) : this.is240x240 ? new Size(240, 240) : this.direction == 90 || this.direction == 270 ? new Size(240, 320) : new Size(320, 240); }
         }
 
         public void SetImage(Bitmap bitmap)

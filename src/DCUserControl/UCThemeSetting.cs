@@ -77,6 +77,7 @@ namespace SOLTEVIA.DCUserControl
             box.Text = text;
             box.SetBounds(x, y, 70, 26);
             box.Click += (s, e) => click(box.Checked);
+            box.CheckedChanged += (s, e) => box.BackColor = box.Checked ? Color.Orange : Color.Empty;
             this.Controls.Add(box);
             return box;
         }
@@ -100,6 +101,7 @@ namespace SOLTEVIA.DCUserControl
             radio.Text = text;
             radio.SetBounds(x, 0, 70, 26);
             radio.Click += (s, e) => click();
+            radio.CheckedChanged += (s, e) => radio.BackColor = radio.Checked ? Color.Orange : Color.Empty;
             group.Controls.Add(radio);
             return radio;
         }

@@ -80,6 +80,7 @@ namespace SOLTEVIA.GALDEVEL
             if (myUISubMode == 1)
             {
                 ucScreenImageBK1.Hide();
+                ucImageCut1.direction = directionB;
                 ucImageCut1.Show();
             }
             else
@@ -99,16 +100,7 @@ namespace SOLTEVIA.GALDEVEL
         {
             if (myUIMode == MyUIMode_TouPing && myTpxs && !myYcbk)
             {
-                if (is480x480)
-                    formJP.Size = new Size(480, 480);
-                else if (is320x320)
-                    formJP.Size = new Size(320, 320);
-                else if (is240x240)
-                    formJP.Size = new Size(240, 240);
-                else if (directionB == 0 || directionB == 180)
-                    formJP.Size = new Size(320, 240);
-                else
-                    formJP.Size = new Size(240, 320);
+                formJP.Size = new Size(JpW, JpH);
                 formJP.Location = new Point(JpX, JpY);
                 formJP.Show();
             }

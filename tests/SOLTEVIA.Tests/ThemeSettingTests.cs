@@ -50,8 +50,10 @@ namespace SOLTEVIA.Tests
                 Ui.Click(onOff);
                 page.MyTimer_Event();
                 Assert.Null(preview.bitmapBGK);
+                Assert.NotEqual(Color.Orange, onOff.BackColor);
                 Ui.Click(onOff);
                 page.MyTimer_Event();
+                Assert.Equal(Color.Orange, onOff.BackColor);
                 Assert.Same(Ui.Get<Bitmap>(page, "imagePicture"), preview.bitmapBGK);
 
                 UCImageCut cut = Ui.Get<UCImageCut>(page, "ucImageCut1");
@@ -76,6 +78,19 @@ namespace SOLTEVIA.Tests
                 }
                 Assert.Equal(Color.Red.ToArgb(), preview.bitmapBGK.GetPixel(10, 120).ToArgb());
 
+                UCComboBoxA box = Ui.Get<UCComboBoxA>(page, "ucComboBoxA1");
+                Ui.Mouse(box, "Click", 10, 10);
+                Ui.Mouse(box, "Click", 10, 24 * 2 + 5);
+                Ui.AnswerFile(Png(480, 640, Color.Red, Color.Blue));
+                Ui.Click(panel.buttonPicture);
+                Ui.Click(cut.buttonOK);
+                using (Bitmap saved = new Bitmap(Ui.Get<string>(page, "GifDirectory").Replace('\\', '/') + "/00.png"))
+                {
+                    Assert.Equal(new Size(240, 320), saved.Size);
+                    Assert.Equal(Color.Red.ToArgb(), saved.GetPixel(10, 160).ToArgb());
+                    Assert.Equal(Color.Blue.ToArgb(), saved.GetPixel(230, 160).ToArgb());
+                }
+
                 Ui.Click(panel.buttonWeb);
                 Assert.True(Ui.Get<UCThemeWeb>(page, "ucThemeWeb1").Visible);
                 form1.Close();
@@ -97,6 +112,7 @@ namespace SOLTEVIA.Tests
                 panel.textBoxX.Text = "10";
                 panel.textBoxX.Text = "1x";
                 Assert.Equal(10, Ui.Get<int>(page, "JpX"));
+                panel.textBoxY.Text = "20";
                 panel.textBoxW.Text = "100";
                 panel.textBoxH.Text = "80";
                 for (int i = 0; i < 3; i++)
@@ -107,7 +123,7 @@ namespace SOLTEVIA.Tests
                 Assert.False(frame.Visible);
                 Ui.Click(panel.buttonXSBK);
                 Assert.True(frame.Visible);
-                Assert.Equal(new Size(320, 240), frame.Size);
+                Assert.Equal(new Rectangle(10, 20, 100, 80), frame.Bounds);
                 Ui.Mouse(frame, "Down", 5, 5);
                 Ui.Mouse(frame, "Move", 25, 35);
                 Ui.Mouse(frame, "Up", 25, 35);
@@ -199,6 +215,8 @@ namespace SOLTEVIA.Tests
                 Ui.Click(panel.buttonXQ);
                 Assert.False(Ui.Get<bool>(preview, "drawXq"));
                 Ui.Click(panel.buttonNYRMode[3]);
+                Assert.Equal(Color.Orange, panel.buttonNYRMode[3].BackColor);
+                Assert.NotEqual(Color.Orange, panel.buttonNYRMode[1].BackColor);
                 Ui.Click(panel.buttonXSMode[2]);
                 Ui.Set(page, "InfoCount", 63);
                 page.MyTimer_Event();
