@@ -21,7 +21,13 @@ namespace SOLTEVIA.Tests
                     Form1 form1 = Ui.Start();
                     FormGALDEVEL page = form1.formGALDEVEL;
                     UCThemeWeb web = Ui.Get<UCThemeWeb>(page, "ucThemeWeb1");
+                    string config = typeof(Form1).Assembly.Location + ".config";
+                    string settings = File.ReadAllText(config);
+                    File.WriteAllText(config, settings.Replace("FTP_PASSWORD_PLACEHOLDER", "wrong"));
                     Ui.Click(Ui.Get<Button>(page, "buttonYDZT"));
+                    File.WriteAllText(config, settings);
+                    Assert.Empty(web.panelList.Controls);
+                    Ui.Click(web.buttonType[0]);
                     Assert.Equal(6, web.panelList.Controls.Count);
                     string thumbnail = Path.Combine(Ui.Data, "USBLCD/Web/320240/1a.png");
                     DateTime fetched = File.GetLastWriteTimeUtc(thumbnail);
@@ -36,6 +42,11 @@ namespace SOLTEVIA.Tests
                     Assert.True(Ui.Get<bool>(page, "isGifMode"));
                     page.MyTimer_Event();
                     Assert.Contains(PreviewTests.Preview(page).bitmapBGK, frames.ToArray());
+                    File.Delete(Path.Combine(ftp.Root, "soltevia/320240/2b.gif"));
+                    Ui.Click(web.buttonType[2]);
+                    Ui.Click(web.panelList.Controls[0]);
+                    Assert.True(File.Exists(Path.Combine(Ui.Data, "USBLCD/Web/320240/0.gif")));
+                    Assert.Equal(3, frames.Count);
 
                     System.Threading.Thread.Sleep(1100);
                     Ui.Click(web.buttonType[0]);

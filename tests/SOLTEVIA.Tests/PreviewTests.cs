@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using SOLTEVIA.DCUserControl;
@@ -145,6 +146,12 @@ namespace SOLTEVIA.Tests
                 Assert.Equal(3, frames.Count);
                 Assert.Equal(new int[] { 100, 200, 300 }, Ui.Get<int[]>(page, "gifDelays"));
                 Assert.True(System.IO.File.Exists(Ui.Get<string>(page, "GifDirectory") + "\\Theme.zt".Replace('\\', '/')));
+                using (System.IO.BinaryReader zt = new System.IO.BinaryReader(System.IO.File.OpenRead(Ui.Get<string>(page, "GifDirectory") + "/Theme.zt")))
+                {
+                    zt.ReadBytes(1 + 4 + 3 * 4);
+                    byte[] png = zt.ReadBytes(zt.ReadInt32());
+                    Assert.Equal(new byte[] { 0xAE, 0x42, 0x60, 0x82 }, png.Skip(png.Length - 4));
+                }
                 int[] expected = new int[] { 0, 1, 2, 0 };
                 int[] elapsed = new int[] { 50, 100, 100, 100 };
                 Ui.Set(page, "gifCount", 0);

@@ -221,10 +221,12 @@ namespace SOLTEVIA.GALDEVEL
             MemoryStream ms = new MemoryStream(buffer);
             ms.Position = 0;
             Image image = Image.FromStream(ms);
+            Bitmap bitmap = new Bitmap(image);
+            image.Dispose();
             ms.Close();
             ms.Dispose();
 
-            return (Bitmap)image;
+            return bitmap;
         }
         public Byte[] BitmapToByte(System.Drawing.Bitmap Bit)
         {
@@ -232,7 +234,7 @@ namespace SOLTEVIA.GALDEVEL
 
             Bit.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
             ms.Position = 0;
-            Byte[] bt = ms.GetBuffer();
+            Byte[] bt = ms.ToArray();
             ms.Close();
             ms.Dispose();
 

@@ -558,7 +558,8 @@ namespace SOLTEVIA.GALDEVEL
                     string myStartupName;
                     if (is320x320)
                     {
-                        DownLoadFile("ftp://203.0.113.10/soltevia/480480/", Application.StartupPath + GifDirectoryWeb320320, myNewName);
+                        if (!DownLoadFile("ftp://203.0.113.10/soltevia/480480/", Application.StartupPath + GifDirectoryWeb320320, myNewName))
+                            return;
                         myStartupName = Application.StartupPath + @"\Data\USBLCD\Web\320320\0.gif";
                         if (File.Exists(myStartupName))
                             File.Delete(myStartupName);
@@ -566,7 +567,8 @@ namespace SOLTEVIA.GALDEVEL
                     }
                     else if (is240x240)
                     {
-                        DownLoadFile(GifFtpDir240240, Application.StartupPath + GifDirectoryWeb240240, myNewName);
+                        if (!DownLoadFile(GifFtpDir240240, Application.StartupPath + GifDirectoryWeb240240, myNewName))
+                            return;
                         myStartupName = Application.StartupPath + @"\Data\USBLCD\Web\240240\0.gif";
                         if (File.Exists(myStartupName))
                             File.Delete(myStartupName);
@@ -574,7 +576,8 @@ namespace SOLTEVIA.GALDEVEL
                     }
                     else if (is480x480)
                     {
-                        DownLoadFile("ftp://203.0.113.10/soltevia/480480/", Application.StartupPath + GifDirectoryWeb480480, myNewName);
+                        if (!DownLoadFile("ftp://203.0.113.10/soltevia/480480/", Application.StartupPath + GifDirectoryWeb480480, myNewName))
+                            return;
                         myStartupName = Application.StartupPath + @"\Data\USBLCD\Web\480480\0.gif";
                         if (File.Exists(myStartupName))
                             File.Delete(myStartupName);
@@ -582,7 +585,8 @@ namespace SOLTEVIA.GALDEVEL
                     }
                     else if (directionB == 0 || directionB == 180)
                     {
-                        DownLoadFile(GifFtpDir320240, Application.StartupPath + GifDirectoryWeb320240, myNewName);
+                        if (!DownLoadFile(GifFtpDir320240, Application.StartupPath + GifDirectoryWeb320240, myNewName))
+                            return;
                         myStartupName = Application.StartupPath + @"\Data\USBLCD\Web\320240\0.gif";
                         if (File.Exists(myStartupName))
                             File.Delete(myStartupName);
@@ -590,7 +594,8 @@ namespace SOLTEVIA.GALDEVEL
                     }
                     else
                     {
-                        DownLoadFile(GifFtpDir240320, Application.StartupPath + GifDirectoryWeb240320, myNewName);
+                        if (!DownLoadFile(GifFtpDir240320, Application.StartupPath + GifDirectoryWeb240320, myNewName))
+                            return;
                         myStartupName = Application.StartupPath + @"\Data\USBLCD\Web\240320\0.gif";
                         if (File.Exists(myStartupName))
                             File.Delete(myStartupName);
@@ -718,7 +723,7 @@ namespace SOLTEVIA.GALDEVEL
                 {
                     reqFTP = (FtpWebRequest)WebRequest.Create(FtpUri(GifFtpMBDir240320));
                 }
-                reqFTP.Credentials = new NetworkCredential("FTP_USER_PLACEHOLDER", "FTP_PASSWORD_PLACEHOLDER");
+                reqFTP.Credentials = FtpCredential();
                 reqFTP.Method = WebRequestMethods.Ftp.ListDirectory;
                 reqFTP.UseBinary = true;
                 FtpWebResponse response = (FtpWebResponse)reqFTP.GetResponse();
@@ -755,6 +760,15 @@ namespace SOLTEVIA.GALDEVEL
         }
 
         /// <summary>
+        /// FTP 账号：App.config 的 FtpUser 和 FtpPassword
+        /// </summary>
+        private NetworkCredential FtpCredential()
+        {
+            KeyValueConfigurationCollection settings = ConfigurationManager.OpenExeConfiguration(typeof(FormGALDEVEL).Assembly.Location).AppSettings.Settings;
+            return new NetworkCredential(settings["FtpUser"].Value, settings["FtpPassword"].Value);
+        }
+
+        /// <summary>
         /// Gets the file list.
         /// </summary>
         /// <returns>A string[].</returns>
@@ -774,7 +788,7 @@ namespace SOLTEVIA.GALDEVEL
             try
             {
                 FtpWebRequest reqFTP = (FtpWebRequest)WebRequest.Create(FtpUri(ftpDir));
-                reqFTP.Credentials = new NetworkCredential("FTP_USER_PLACEHOLDER", "FTP_PASSWORD_PLACEHOLDER");
+                reqFTP.Credentials = FtpCredential();
                 reqFTP.Method = WebRequestMethods.Ftp.ListDirectory;
                 reqFTP.UseBinary = true;
                 FtpWebResponse response = (FtpWebResponse)reqFTP.GetResponse();
@@ -791,14 +805,14 @@ namespace SOLTEVIA.GALDEVEL
         }
 
         /// <summary>
-        /// Downloads a file; a failure leaves no file.
+        /// Downloads a file; a failure leaves no file and returns false.
         /// </summary>
-        private void DownLoadFile(string ftpDir, string localDir, string fileName)
+        private bool DownLoadFile(string ftpDir, string localDir, string fileName)
         {
             try
             {
                 FtpWebRequest reqFTP = (FtpWebRequest)WebRequest.Create(FtpUri(ftpDir + fileName));
-                reqFTP.Credentials = new NetworkCredential("FTP_USER_PLACEHOLDER", "FTP_PASSWORD_PLACEHOLDER");
+                reqFTP.Credentials = FtpCredential();
                 reqFTP.Method = WebRequestMethods.Ftp.DownloadFile;
                 reqFTP.UseBinary = true;
                 FtpWebResponse response = (FtpWebResponse)reqFTP.GetResponse();
@@ -806,9 +820,11 @@ namespace SOLTEVIA.GALDEVEL
                 response.GetResponseStream().CopyTo(memoryStream);
                 response.Close();
                 File.WriteAllBytes(localDir + fileName, memoryStream.ToArray());
+                return true;
             }
             catch
             {
+                return false;
             }
         }
         #endregion 云端文件
