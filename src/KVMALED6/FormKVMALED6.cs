@@ -545,7 +545,7 @@ namespace SOLTEVIA.KVMALED6
 
 		private void ucColor2Delegate(byte onOff)
 		{
-			for (int i = 0; i < 10; i++)
+			for (int i = 0; i < USB_LED_COUNT; i++)
 			{
 				if (this.myChannel[i] == 1)
 				{
@@ -633,19 +633,19 @@ namespace SOLTEVIA.KVMALED6
 
 		private void InitData()
 		{
-			FileStream fileStream = new FileStream(this.KVMALED6_All_ML + "proMode.dc", FileMode.OpenOrCreate);
+			FileStream fileStream = new FileStream(this.KVMALED6_All_ML + FileName, FileMode.OpenOrCreate);
 			BinaryReader binaryReader = new BinaryReader(fileStream);
 			try
 			{
 				byte b = binaryReader.ReadByte();
 				if (b == 220)
 				{
-					this.myOnOff = binaryReader.ReadBytes(10);
-					this.myModeS = binaryReader.ReadBytes(10);
-					this.myBrightnessS = binaryReader.ReadBytes(10);
-					for (int i = 0; i < 10; i++)
+					this.myOnOff = binaryReader.ReadBytes(USB_LED_COUNT);
+					this.myModeS = binaryReader.ReadBytes(USB_LED_COUNT);
+					this.myBrightnessS = binaryReader.ReadBytes(USB_LED_COUNT);
+					for (int i = 0; i < USB_LED_COUNT; i++)
 					{
-						for (int j = 0; j < 3; j++)
+						for (int j = 0; j < USB_LED_RGB; j++)
 						{
 							this.myRGB[i, j] = binaryReader.ReadByte();
 						}
@@ -676,15 +676,15 @@ namespace SOLTEVIA.KVMALED6
 
 		private void SaveData()
 		{
-			FileStream fileStream = new FileStream(this.KVMALED6_All_ML + "proMode.dc", FileMode.OpenOrCreate);
+			FileStream fileStream = new FileStream(this.KVMALED6_All_ML + FileName, FileMode.OpenOrCreate);
 			BinaryWriter binaryWriter = new BinaryWriter(fileStream);
 			binaryWriter.Write((byte)220);
 			binaryWriter.Write(this.myOnOff);
 			binaryWriter.Write(this.myModeS);
 			binaryWriter.Write(this.myBrightnessS);
-			for (int i = 0; i < 10; i++)
+			for (int i = 0; i < USB_LED_COUNT; i++)
 			{
-				for (int j = 0; j < 3; j++)
+				for (int j = 0; j < USB_LED_RGB; j++)
 				{
 					binaryWriter.Write(this.myRGB[i, j]);
 				}
@@ -705,12 +705,12 @@ namespace SOLTEVIA.KVMALED6
 				byte b = binaryReader.ReadByte();
 				if (b == 220)
 				{
-					this.myOnOff = binaryReader.ReadBytes(10);
-					this.myModeS = binaryReader.ReadBytes(10);
-					this.myBrightnessS = binaryReader.ReadBytes(10);
-					for (int i = 0; i < 10; i++)
+					this.myOnOff = binaryReader.ReadBytes(USB_LED_COUNT);
+					this.myModeS = binaryReader.ReadBytes(USB_LED_COUNT);
+					this.myBrightnessS = binaryReader.ReadBytes(USB_LED_COUNT);
+					for (int i = 0; i < USB_LED_COUNT; i++)
 					{
-						for (int j = 0; j < 3; j++)
+						for (int j = 0; j < USB_LED_RGB; j++)
 						{
 							this.myRGB[i, j] = binaryReader.ReadByte();
 						}
@@ -745,9 +745,9 @@ namespace SOLTEVIA.KVMALED6
 			binaryWriter.Write(this.myOnOff);
 			binaryWriter.Write(this.myModeS);
 			binaryWriter.Write(this.myBrightnessS);
-			for (int i = 0; i < 10; i++)
+			for (int i = 0; i < USB_LED_COUNT; i++)
 			{
-				for (int j = 0; j < 3; j++)
+				for (int j = 0; j < USB_LED_RGB; j++)
 				{
 					binaryWriter.Write(this.myRGB[i, j]);
 				}
@@ -802,7 +802,7 @@ namespace SOLTEVIA.KVMALED6
 				this.myOnOff[8],
 				this.myOnOff[9]
 			};
-			this.SendDeviceData(0, 0, (byte)this.myMode, data);
+			this.SendDeviceData(USB_PACKED_ONOFF, 0, (byte)this.myMode, data);
 			this.isSendData = false;
 			this.SaveData();
 		}
@@ -835,9 +835,9 @@ namespace SOLTEVIA.KVMALED6
 				this.myChannel[8],
 				this.myChannel[9]
 			};
-			this.SendDeviceData(16, 0, (byte)this.myMode, data);
+			this.SendDeviceData(USB_PACKED_LED, 0, (byte)this.myMode, data);
 			this.isSendData = false;
-			for (int i = 0; i < 10; i++)
+			for (int i = 0; i < USB_LED_COUNT; i++)
 			{
 				if (this.myChannel[i] != 0)
 				{
@@ -921,7 +921,7 @@ namespace SOLTEVIA.KVMALED6
 				this.myRGB[9, 1],
 				this.myRGB[9, 2]
 			};
-			this.SendDeviceData(104, (byte)m, this.myModeS[0], data);
+			this.SendDeviceData(USB_PACKED_LEDMS, (byte)m, this.myModeS[0], data);
 			this.isSendData = false;
 		}
 
@@ -930,7 +930,7 @@ namespace SOLTEVIA.KVMALED6
 			if (!this.isSendData)
 			{
 				this.isSendData = true;
-				this.SendDeviceData(1, 0, 0, null);
+				this.SendDeviceData(USB_PACKED_STATE, 0, 0, null);
 				this.isSendData = false;
 			}
 		}
@@ -1248,7 +1248,7 @@ namespace SOLTEVIA.KVMALED6
 			if (this.longTimer >= 8)
 			{
 				this.isStartTimer = false;
-				this.SaveMSData(this.KVMALED6_All_ML + this.nowButton + "proMode.dc");
+				this.SaveMSData(this.KVMALED6_All_ML + this.nowButton + FileName);
 				this.label1.Show();
 				this.hideCount = 16;
 				byte[] data = new byte[]
