@@ -80,7 +80,7 @@ namespace SOLTEVIA
             button.Text = text;
             button.ForeColor = Color.White;
             button.FlatStyle = FlatStyle.Flat;
-            button.Font = new Font("微软雅黑", 12F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+            button.Font = new Font("微软雅黑", 12F, FontStyle.Regular, GraphicsUnit.Point, 134);
             button.SetBounds(20, y, 140, 44);
             this.Controls.Add(button);
             return button;

@@ -9,34 +9,24 @@ using SOLTEVIA.DCUserControl;
 
 namespace SOLTEVIA.GALDEVEL
 {
-    /// <summary>
-    /// This form house the function of the new control of GALDEVEL.
-    /// </summary>
     public partial class FormGALDEVEL : System.Windows.Forms.Form
     {
         #region Web主题
-        /// <summary>
-        /// Cheaks the web file.
-        /// </summary>
-        /// <param name="mode">The mode mode.</param>
-        /// <param name="imageArray">The image array image array.</param>
-        /// <param name="nameArray">The name array name array.</param>
-        /// <returns>A bool.</returns>
         private bool CheakWebFile(int mode, System.Collections.ArrayList imageArray, System.Collections.ArrayList nameArray)
         {
             bool isGetNewFile = false;
-            string[] temist = GetFileList();
-            if (temist == null)
+            string[] ftpFiles = GetFileList();
+            if (ftpFiles == null)
                 return false;
-            for (int q = 0; q < temist.Length; q++)
+            for (int q = 0; q < ftpFiles.Length; q++)
             {
-                if (temist[q].Contains("update"))
+                if (ftpFiles[q].Contains("update"))
                 {
-                    banbenhao = temist[q].Replace("update", "");
+                    banbenhao = ftpFiles[q].Replace("update", "");
                     isGetNewFile = true;
                 }
-                else if (temist[q].Contains(".png"))
-                    nameArray.Add(temist[q].Replace(".png", ""));
+                else if (ftpFiles[q].Contains(".png"))
+                    nameArray.Add(ftpFiles[q].Replace(".png", ""));
             }
             if (isGetNewFile == false)
             {
@@ -56,7 +46,7 @@ namespace SOLTEVIA.GALDEVEL
                     }
                     Directory.CreateDirectory(Application.StartupPath + GifDirectoryWeb320320);
                     for (int q = 0; q < nameArray.Count; q++)
-                        DownLoadFile("ftp://203.0.113.10/soltevia/480480/", Application.StartupPath + GifDirectoryWeb320320, (string)nameArray[q] + ".png");
+                        DownLoadFile(GifFtpDir320320, Application.StartupPath + GifDirectoryWeb320320, (string)nameArray[q] + ".png");
                     FileStream fileStream = File.Create(Application.StartupPath + GifDirectoryWeb320320 + banbenhao);
                     fileStream.Close();
                     fileStream.Dispose();
@@ -66,7 +56,7 @@ namespace SOLTEVIA.GALDEVEL
                     for (int q = 0; q < nameArray.Count; q++)
                     {
                         if (!File.Exists(Application.StartupPath + GifDirectoryWeb320320 + (string)nameArray[q] + ".png"))
-                            DownLoadFile("ftp://203.0.113.10/soltevia/480480/", Application.StartupPath + GifDirectoryWeb320320, (string)nameArray[q] + ".png");
+                            DownLoadFile(GifFtpDir320320, Application.StartupPath + GifDirectoryWeb320320, (string)nameArray[q] + ".png");
                     }
                     string[] filelist = Directory.GetFiles(Application.StartupPath + GifDirectoryWeb320320, "*.png", SearchOption.TopDirectoryOnly);
                     filelist = Array.ConvertAll(filelist, Path.GetFileNameWithoutExtension);
@@ -248,7 +238,7 @@ namespace SOLTEVIA.GALDEVEL
                     }
                     Directory.CreateDirectory(Application.StartupPath + GifDirectoryWeb480480);
                     for (int q = 0; q < nameArray.Count; q++)
-                        DownLoadFile("ftp://203.0.113.10/soltevia/480480/", Application.StartupPath + GifDirectoryWeb480480, (string)nameArray[q] + ".png");
+                        DownLoadFile(GifFtpDir480480, Application.StartupPath + GifDirectoryWeb480480, (string)nameArray[q] + ".png");
                     FileStream fileStream = File.Create(Application.StartupPath + GifDirectoryWeb480480 + banbenhao);
                     fileStream.Close();
                     fileStream.Dispose();
@@ -258,7 +248,7 @@ namespace SOLTEVIA.GALDEVEL
                     for (int q = 0; q < nameArray.Count; q++)
                     {
                         if (!File.Exists(Application.StartupPath + GifDirectoryWeb480480 + (string)nameArray[q] + ".png"))
-                            DownLoadFile("ftp://203.0.113.10/soltevia/480480/", Application.StartupPath + GifDirectoryWeb480480, (string)nameArray[q] + ".png");
+                            DownLoadFile(GifFtpDir480480, Application.StartupPath + GifDirectoryWeb480480, (string)nameArray[q] + ".png");
                     }
                     string[] filelist = Directory.GetFiles(Application.StartupPath + GifDirectoryWeb480480, "*.png", SearchOption.TopDirectoryOnly);
                     filelist = Array.ConvertAll(filelist, Path.GetFileNameWithoutExtension);
@@ -526,13 +516,6 @@ namespace SOLTEVIA.GALDEVEL
             return true;
         }
 
-        /// <summary>
-        /// Themes the web.
-        /// </summary>
-        /// <param name="cmd">The cmd cmd.</param>
-        /// <param name="info">The info info.</param>
-        /// <param name="data">The data data.</param>
-        /// <param name="data1">The data1 data1.</param>
         private void ThemeWeb(int cmd, object info, object data, object data1)
         {
             System.Collections.ArrayList imageArray = new System.Collections.ArrayList();
@@ -558,7 +541,7 @@ namespace SOLTEVIA.GALDEVEL
                     string myStartupName;
                     if (is320x320)
                     {
-                        if (!DownLoadFile("ftp://203.0.113.10/soltevia/480480/", Application.StartupPath + GifDirectoryWeb320320, myNewName))
+                        if (!DownLoadFile(GifFtpDir320320, Application.StartupPath + GifDirectoryWeb320320, myNewName))
                             return;
                         myStartupName = Application.StartupPath + @"\Data\USBLCD\Web\320320\0.gif";
                         if (File.Exists(myStartupName))
@@ -576,7 +559,7 @@ namespace SOLTEVIA.GALDEVEL
                     }
                     else if (is480x480)
                     {
-                        if (!DownLoadFile("ftp://203.0.113.10/soltevia/480480/", Application.StartupPath + GifDirectoryWeb480480, myNewName))
+                        if (!DownLoadFile(GifFtpDir480480, Application.StartupPath + GifDirectoryWeb480480, myNewName))
                             return;
                         myStartupName = Application.StartupPath + @"\Data\USBLCD\Web\480480\0.gif";
                         if (File.Exists(myStartupName))
@@ -628,9 +611,6 @@ namespace SOLTEVIA.GALDEVEL
 
         #region 蒙板
         #region 用户蒙板选择
-        /// <summary>
-        /// Mengbans the select open.
-        /// </summary>
         private void MengBanSelect_Open()
         {
             OpenFileDialog fileDialog = new OpenFileDialog();
@@ -685,13 +665,8 @@ namespace SOLTEVIA.GALDEVEL
         #endregion 用户蒙板选择
 
         #region 获取蒙板文件列表
-        /// <summary>
-        /// Gets the file list mb.
-        /// </summary>
-        /// <returns>A string[].</returns>
         private string[] GetFileListMB()
         {
-            string[] downloadFiles;
             StringBuilder result = new StringBuilder();
             try
             {
@@ -742,8 +717,7 @@ namespace SOLTEVIA.GALDEVEL
             }
             catch
             {
-                downloadFiles = null;
-                return downloadFiles;
+                return null;
             }
         }
         #endregion 获取蒙板文件列表
@@ -768,10 +742,6 @@ namespace SOLTEVIA.GALDEVEL
             return new NetworkCredential(settings["FtpUser"].Value, settings["FtpPassword"].Value);
         }
 
-        /// <summary>
-        /// Gets the file list.
-        /// </summary>
-        /// <returns>A string[].</returns>
         private string[] GetFileList()
         {
             string ftpDir;

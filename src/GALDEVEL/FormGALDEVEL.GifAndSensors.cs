@@ -635,9 +635,9 @@ namespace SOLTEVIA.GALDEVEL
             }
             gif.Dispose();
             //循环延时
-            for (int event_nRet1 = 1; event_nRet1 < gifDelays.Length; event_nRet1++)
+            for (int a = 1; a < gifDelays.Length; a++)
             {
-                gifDelays[event_nRet1] += gifDelays[event_nRet1 - 1];
+                gifDelays[a] += gifDelays[a - 1];
             }
 
             FileStream fso = new FileStream(GifDirectory + "\\Theme.zt", FileMode.OpenOrCreate);
@@ -699,8 +699,7 @@ namespace SOLTEVIA.GALDEVEL
                         ucInfoImage1.SetTextMode(1);
                     }
 
-                    int tempVal = Convert.ToInt32(ChuLiVal);
-                    ucInfoImage1.SetUCState(tempVal, ChuLiVal, ucInfoImage1.Mval, mVal);
+                                        ucInfoImage1.SetUCState(Convert.ToInt32(ChuLiVal), ChuLiVal, ucInfoImage1.Mval, mVal);
                 }
             }
             catch
@@ -740,8 +739,7 @@ namespace SOLTEVIA.GALDEVEL
                         ChuLiVal = mVal.Replace("%", "");
                         ucInfoImage2.SetTextMode(1);
                     }
-                    int tempVal = Convert.ToInt32(ChuLiVal);
-                    ucInfoImage2.SetUCState(tempVal, ChuLiVal, ucInfoImage2.Mval, mVal);
+                                        ucInfoImage2.SetUCState(Convert.ToInt32(ChuLiVal), ChuLiVal, ucInfoImage2.Mval, mVal);
                 }
             }
             catch
@@ -781,8 +779,7 @@ namespace SOLTEVIA.GALDEVEL
                         ChuLiVal = mVal.Replace("%", "");
                         ucInfoImage3.SetTextMode(1);
                     }
-                    int tempVal = Convert.ToInt32(ChuLiVal);
-                    ucInfoImage3.SetUCState(tempVal, ChuLiVal, ucInfoImage3.Mval, mVal);
+                                        ucInfoImage3.SetUCState(Convert.ToInt32(ChuLiVal), ChuLiVal, ucInfoImage3.Mval, mVal);
                 }
             }
             catch
@@ -822,8 +819,7 @@ namespace SOLTEVIA.GALDEVEL
                         ChuLiVal = mVal.Replace("%", "");
                         ucInfoImage4.SetTextMode(1);
                     }
-                    int tempVal = Convert.ToInt32(ChuLiVal);
-                    ucInfoImage4.SetUCState(tempVal, ChuLiVal, ucInfoImage4.Mval, mVal);
+                                        ucInfoImage4.SetUCState(Convert.ToInt32(ChuLiVal), ChuLiVal, ucInfoImage4.Mval, mVal);
                 }
             }
             catch
@@ -863,8 +859,7 @@ namespace SOLTEVIA.GALDEVEL
                         ChuLiVal = mVal.Replace("%", "");
                         ucInfoImage5.SetTextMode(1);
                     }
-                    int tempVal = Convert.ToInt32(ChuLiVal);
-                    ucInfoImage5.SetUCState(tempVal, ChuLiVal, ucInfoImage5.Mval, mVal);
+                                        ucInfoImage5.SetUCState(Convert.ToInt32(ChuLiVal), ChuLiVal, ucInfoImage5.Mval, mVal);
                 }
             }
             catch
@@ -904,8 +899,7 @@ namespace SOLTEVIA.GALDEVEL
                         ChuLiVal = mVal.Replace("%", "");
                         ucInfoImage6.SetTextMode(1);
                     }
-                    int tempVal = Convert.ToInt32(ChuLiVal);
-                    ucInfoImage6.SetUCState(tempVal, ChuLiVal, ucInfoImage6.Mval, mVal);
+                                        ucInfoImage6.SetUCState(Convert.ToInt32(ChuLiVal), ChuLiVal, ucInfoImage6.Mval, mVal);
                 }
             }
             catch
@@ -1076,8 +1070,6 @@ namespace SOLTEVIA.GALDEVEL
         //==========================功能函数================================
         #endregion
 
-        #region  //==========================CodeBlockStart==========================\\
-        #region  //+UpDataImage[UpDataImage]\\
         private void GetSystemInfo()
         {
             InfoCount++;
@@ -1120,12 +1112,9 @@ namespace SOLTEVIA.GALDEVEL
                     ucScreenImageBK1.ucScreenImage1.valSFM = DateTime.Now.ToString("HH:mm");
                 }
                 String[] weekdays = new String[] { "星期日", "星期一", "星期二", "星期三", "星期四", "星期五", "星期六" };
-                ucScreenImageBK1.ucScreenImage1.valXQ = weekdays[Convert.ToInt32(DateTime.Now.DayOfWeek.ToString("d"))].ToString();
+                ucScreenImageBK1.ucScreenImage1.valXQ = weekdays[(int)DateTime.Now.DayOfWeek];
                 ucScreenImageBK1.ucScreenImage1.SetDrawTextNYRSFM();
             }
         }
-        #endregion
-        //==========================CodeBlockEnd==========================\\
-        #endregion
     }
 }

@@ -89,14 +89,14 @@ namespace SOLTEVIA.GALDEVEL
 					ucScreenImageBK1.ucScreenImage1.SetSelfText(ucThemeSetting1.ucDingYiWenBen1.textBox.Text);
 					string name = binaryReader.ReadString();
 					float emSize = binaryReader.ReadSingle();
-					byte b = binaryReader.ReadByte();
-					byte b2 = binaryReader.ReadByte();
-					byte b3 = binaryReader.ReadByte();
+					byte fontStyle = binaryReader.ReadByte();
+					byte fontUnit = binaryReader.ReadByte();
+					byte fontCharSet = binaryReader.ReadByte();
 					byte alpha;
 					byte red;
 					byte green;
 					byte blue;
-					Font font = new Font(name, emSize, (FontStyle)b, (GraphicsUnit)b2, b3);
+					Font font = new Font(name, emSize, (FontStyle)fontStyle, (GraphicsUnit)fontUnit, fontCharSet);
 					alpha = binaryReader.ReadByte();
 					red = binaryReader.ReadByte();
 					green = binaryReader.ReadByte();
@@ -111,10 +111,10 @@ namespace SOLTEVIA.GALDEVEL
 					myColor0 = color;
 					name = binaryReader.ReadString();
 					emSize = binaryReader.ReadSingle();
-					b = binaryReader.ReadByte();
-					b2 = binaryReader.ReadByte();
-					b3 = binaryReader.ReadByte();
-					font = new Font(name, emSize, (FontStyle)b, (GraphicsUnit)b2, b3);
+					fontStyle = binaryReader.ReadByte();
+					fontUnit = binaryReader.ReadByte();
+					fontCharSet = binaryReader.ReadByte();
+					font = new Font(name, emSize, (FontStyle)fontStyle, (GraphicsUnit)fontUnit, fontCharSet);
 					alpha = binaryReader.ReadByte();
 					red = binaryReader.ReadByte();
 					green = binaryReader.ReadByte();
@@ -124,10 +124,10 @@ namespace SOLTEVIA.GALDEVEL
 					myColor10 = color;
 					name = binaryReader.ReadString();
 					emSize = binaryReader.ReadSingle();
-					b = binaryReader.ReadByte();
-					b2 = binaryReader.ReadByte();
-					b3 = binaryReader.ReadByte();
-					font = new Font(name, emSize, (FontStyle)b, (GraphicsUnit)b2, b3);
+					fontStyle = binaryReader.ReadByte();
+					fontUnit = binaryReader.ReadByte();
+					fontCharSet = binaryReader.ReadByte();
+					font = new Font(name, emSize, (FontStyle)fontStyle, (GraphicsUnit)fontUnit, fontCharSet);
 					alpha = binaryReader.ReadByte();
 					red = binaryReader.ReadByte();
 					green = binaryReader.ReadByte();
@@ -137,10 +137,10 @@ namespace SOLTEVIA.GALDEVEL
 					myColor11 = color;
 					name = binaryReader.ReadString();
 					emSize = binaryReader.ReadSingle();
-					b = binaryReader.ReadByte();
-					b2 = binaryReader.ReadByte();
-					b3 = binaryReader.ReadByte();
-					font = new Font(name, emSize, (FontStyle)b, (GraphicsUnit)b2, b3);
+					fontStyle = binaryReader.ReadByte();
+					fontUnit = binaryReader.ReadByte();
+					fontCharSet = binaryReader.ReadByte();
+					font = new Font(name, emSize, (FontStyle)fontStyle, (GraphicsUnit)fontUnit, fontCharSet);
 					alpha = binaryReader.ReadByte();
 					red = binaryReader.ReadByte();
 					green = binaryReader.ReadByte();
@@ -150,10 +150,10 @@ namespace SOLTEVIA.GALDEVEL
 					myColor20 = color;
 					name = binaryReader.ReadString();
 					emSize = binaryReader.ReadSingle();
-					b = binaryReader.ReadByte();
-					b2 = binaryReader.ReadByte();
-					b3 = binaryReader.ReadByte();
-					font = new Font(name, emSize, (FontStyle)b, (GraphicsUnit)b2, b3);
+					fontStyle = binaryReader.ReadByte();
+					fontUnit = binaryReader.ReadByte();
+					fontCharSet = binaryReader.ReadByte();
+					font = new Font(name, emSize, (FontStyle)fontStyle, (GraphicsUnit)fontUnit, fontCharSet);
 					alpha = binaryReader.ReadByte();
 					red = binaryReader.ReadByte();
 					green = binaryReader.ReadByte();
@@ -163,10 +163,10 @@ namespace SOLTEVIA.GALDEVEL
 					myColor21 = color;
 					name = binaryReader.ReadString();
 					emSize = binaryReader.ReadSingle();
-					b = binaryReader.ReadByte();
-					b2 = binaryReader.ReadByte();
-					b3 = binaryReader.ReadByte();
-					font = new Font(name, emSize, (FontStyle)b, (GraphicsUnit)b2, b3);
+					fontStyle = binaryReader.ReadByte();
+					fontUnit = binaryReader.ReadByte();
+					fontCharSet = binaryReader.ReadByte();
+					font = new Font(name, emSize, (FontStyle)fontStyle, (GraphicsUnit)fontUnit, fontCharSet);
 					alpha = binaryReader.ReadByte();
 					red = binaryReader.ReadByte();
 					green = binaryReader.ReadByte();
@@ -176,10 +176,10 @@ namespace SOLTEVIA.GALDEVEL
 					myColor30 = color;
 					name = binaryReader.ReadString();
 					emSize = binaryReader.ReadSingle();
-					b = binaryReader.ReadByte();
-					b2 = binaryReader.ReadByte();
-					b3 = binaryReader.ReadByte();
-					font = new Font(name, emSize, (FontStyle)b, (GraphicsUnit)b2, b3);
+					fontStyle = binaryReader.ReadByte();
+					fontUnit = binaryReader.ReadByte();
+					fontCharSet = binaryReader.ReadByte();
+					font = new Font(name, emSize, (FontStyle)fontStyle, (GraphicsUnit)fontUnit, fontCharSet);
 					alpha = binaryReader.ReadByte();
 					red = binaryReader.ReadByte();
 					green = binaryReader.ReadByte();
@@ -189,10 +189,10 @@ namespace SOLTEVIA.GALDEVEL
 					myColor31 = color;
 					name = binaryReader.ReadString();
 					emSize = binaryReader.ReadSingle();
-					b = binaryReader.ReadByte();
-					b2 = binaryReader.ReadByte();
-					b3 = binaryReader.ReadByte();
-					font = new Font(name, emSize, (FontStyle)b, (GraphicsUnit)b2, b3);
+					fontStyle = binaryReader.ReadByte();
+					fontUnit = binaryReader.ReadByte();
+					fontCharSet = binaryReader.ReadByte();
+					font = new Font(name, emSize, (FontStyle)fontStyle, (GraphicsUnit)fontUnit, fontCharSet);
 					alpha = binaryReader.ReadByte();
 					red = binaryReader.ReadByte();
 					green = binaryReader.ReadByte();
@@ -202,10 +202,10 @@ namespace SOLTEVIA.GALDEVEL
 					myColor40 = color;
 					name = binaryReader.ReadString();
 					emSize = binaryReader.ReadSingle();
-					b = binaryReader.ReadByte();
-					b2 = binaryReader.ReadByte();
-					b3 = binaryReader.ReadByte();
-					font = new Font(name, emSize, (FontStyle)b, (GraphicsUnit)b2, b3);
+					fontStyle = binaryReader.ReadByte();
+					fontUnit = binaryReader.ReadByte();
+					fontCharSet = binaryReader.ReadByte();
+					font = new Font(name, emSize, (FontStyle)fontStyle, (GraphicsUnit)fontUnit, fontCharSet);
 					alpha = binaryReader.ReadByte();
 					red = binaryReader.ReadByte();
 					green = binaryReader.ReadByte();
@@ -215,10 +215,10 @@ namespace SOLTEVIA.GALDEVEL
 					myColor41 = color;
 					name = binaryReader.ReadString();
 					emSize = binaryReader.ReadSingle();
-					b = binaryReader.ReadByte();
-					b2 = binaryReader.ReadByte();
-					b3 = binaryReader.ReadByte();
-					font = new Font(name, emSize, (FontStyle)b, (GraphicsUnit)b2, b3);
+					fontStyle = binaryReader.ReadByte();
+					fontUnit = binaryReader.ReadByte();
+					fontCharSet = binaryReader.ReadByte();
+					font = new Font(name, emSize, (FontStyle)fontStyle, (GraphicsUnit)fontUnit, fontCharSet);
 					alpha = binaryReader.ReadByte();
 					red = binaryReader.ReadByte();
 					green = binaryReader.ReadByte();
@@ -228,10 +228,10 @@ namespace SOLTEVIA.GALDEVEL
 					myColor50 = color;
 					name = binaryReader.ReadString();
 					emSize = binaryReader.ReadSingle();
-					b = binaryReader.ReadByte();
-					b2 = binaryReader.ReadByte();
-					b3 = binaryReader.ReadByte();
-					font = new Font(name, emSize, (FontStyle)b, (GraphicsUnit)b2, b3);
+					fontStyle = binaryReader.ReadByte();
+					fontUnit = binaryReader.ReadByte();
+					fontCharSet = binaryReader.ReadByte();
+					font = new Font(name, emSize, (FontStyle)fontStyle, (GraphicsUnit)fontUnit, fontCharSet);
 					alpha = binaryReader.ReadByte();
 					red = binaryReader.ReadByte();
 					green = binaryReader.ReadByte();
@@ -241,10 +241,10 @@ namespace SOLTEVIA.GALDEVEL
 					myColor51 = color;
 					name = binaryReader.ReadString();
 					emSize = binaryReader.ReadSingle();
-					b = binaryReader.ReadByte();
-					b2 = binaryReader.ReadByte();
-					b3 = binaryReader.ReadByte();
-					font = new Font(name, emSize, (FontStyle)b, (GraphicsUnit)b2, b3);
+					fontStyle = binaryReader.ReadByte();
+					fontUnit = binaryReader.ReadByte();
+					fontCharSet = binaryReader.ReadByte();
+					font = new Font(name, emSize, (FontStyle)fontStyle, (GraphicsUnit)fontUnit, fontCharSet);
 					alpha = binaryReader.ReadByte();
 					red = binaryReader.ReadByte();
 					green = binaryReader.ReadByte();
@@ -254,10 +254,10 @@ namespace SOLTEVIA.GALDEVEL
 					myColor60 = color;
 					name = binaryReader.ReadString();
 					emSize = binaryReader.ReadSingle();
-					b = binaryReader.ReadByte();
-					b2 = binaryReader.ReadByte();
-					b3 = binaryReader.ReadByte();
-					font = new Font(name, emSize, (FontStyle)b, (GraphicsUnit)b2, b3);
+					fontStyle = binaryReader.ReadByte();
+					fontUnit = binaryReader.ReadByte();
+					fontCharSet = binaryReader.ReadByte();
+					font = new Font(name, emSize, (FontStyle)fontStyle, (GraphicsUnit)fontUnit, fontCharSet);
 					alpha = binaryReader.ReadByte();
 					red = binaryReader.ReadByte();
 					green = binaryReader.ReadByte();
@@ -345,10 +345,10 @@ namespace SOLTEVIA.GALDEVEL
 					ucScreenImageBK1.ucScreenImage1.YvalSFM = binaryReader.ReadInt32();
 					name = binaryReader.ReadString();
 					emSize = binaryReader.ReadSingle();
-					b = binaryReader.ReadByte();
-					b2 = binaryReader.ReadByte();
-					b3 = binaryReader.ReadByte();
-					font = new Font(name, emSize, (FontStyle)b, (GraphicsUnit)b2, b3);
+					fontStyle = binaryReader.ReadByte();
+					fontUnit = binaryReader.ReadByte();
+					fontCharSet = binaryReader.ReadByte();
+					font = new Font(name, emSize, (FontStyle)fontStyle, (GraphicsUnit)fontUnit, fontCharSet);
 					alpha = binaryReader.ReadByte();
 					red = binaryReader.ReadByte();
 					green = binaryReader.ReadByte();
@@ -358,10 +358,10 @@ namespace SOLTEVIA.GALDEVEL
 					myColorNyr = color;
 					name = binaryReader.ReadString();
 					emSize = binaryReader.ReadSingle();
-					b = binaryReader.ReadByte();
-					b2 = binaryReader.ReadByte();
-					b3 = binaryReader.ReadByte();
-					font = new Font(name, emSize, (FontStyle)b, (GraphicsUnit)b2, b3);
+					fontStyle = binaryReader.ReadByte();
+					fontUnit = binaryReader.ReadByte();
+					fontCharSet = binaryReader.ReadByte();
+					font = new Font(name, emSize, (FontStyle)fontStyle, (GraphicsUnit)fontUnit, fontCharSet);
 					alpha = binaryReader.ReadByte();
 					red = binaryReader.ReadByte();
 					green = binaryReader.ReadByte();
@@ -388,10 +388,10 @@ namespace SOLTEVIA.GALDEVEL
 
 					name = binaryReader.ReadString();
 					emSize = binaryReader.ReadSingle();
-					b = binaryReader.ReadByte();
-					b2 = binaryReader.ReadByte();
-					b3 = binaryReader.ReadByte();
-					font = new Font(name, emSize, (FontStyle)b, (GraphicsUnit)b2, b3);
+					fontStyle = binaryReader.ReadByte();
+					fontUnit = binaryReader.ReadByte();
+					fontCharSet = binaryReader.ReadByte();
+					font = new Font(name, emSize, (FontStyle)fontStyle, (GraphicsUnit)fontUnit, fontCharSet);
 					alpha = binaryReader.ReadByte();
 					red = binaryReader.ReadByte();
 					green = binaryReader.ReadByte();
@@ -409,10 +409,10 @@ namespace SOLTEVIA.GALDEVEL
 					{
 						binaryReader.ReadByte();
 					}
-					int num = binaryReader.ReadInt32();
-					if (num > 0)
+					int length = binaryReader.ReadInt32();
+					if (length > 0)
 					{
-						byte[] data = binaryReader.ReadBytes(num);
+						byte[] data = binaryReader.ReadBytes(length);
 						Bitmap bitmap2 = ByteToBitmap(data);
 						bitmap2.Save(GifDirectory + "\\01.png", ImageFormat.Png);
 						byte[] data2 = BitmapToByte(bitmap2);
@@ -422,8 +422,8 @@ namespace SOLTEVIA.GALDEVEL
 						ucScreenImageBK1.ucScreenImage1.WvalMB = bitmap2.Width;
 						ucScreenImageBK1.ucScreenImage1.HvalMB = bitmap2.Height;
 					}
-					int num2 = binaryReader.ReadInt32();
-					if (num2 == 0)
+					int frameCount = binaryReader.ReadInt32();
+					if (frameCount == 0)
 					{
 						try
 						{
@@ -432,8 +432,8 @@ namespace SOLTEVIA.GALDEVEL
 						catch
 						{
 						}
-						num = binaryReader.ReadInt32();
-						byte[] data3 = binaryReader.ReadBytes(num);
+						length = binaryReader.ReadInt32();
+						byte[] data3 = binaryReader.ReadBytes(length);
 						Bitmap bitmap3 = ByteToBitmap(data3);
 						bitmap3.Save(GifDirectory + "\\00.png", ImageFormat.Png);
 						byte[] data4 = BitmapToByte(bitmap3);
@@ -459,16 +459,14 @@ namespace SOLTEVIA.GALDEVEL
 						catch
 						{
 						}
-						num = num2;
-						gifDelays = new int[num];
-						for (int k = 0; k < num; k++)
+						gifDelays = new int[frameCount];
+						for (int k = 0; k < frameCount; k++)
 						{
 							gifDelays[k] = binaryReader.ReadInt32();
 						}
-						for (int l = 0; l < num; l++)
+						for (int l = 0; l < frameCount; l++)
 						{
-							int num3 = binaryReader.ReadInt32();
-							byte[] data5 = binaryReader.ReadBytes(num3);
+							byte[] data5 = binaryReader.ReadBytes(binaryReader.ReadInt32());
 							imageArray.Add(ByteToBitmap(data5));
 						}
 						isGifMode = true;

@@ -324,17 +324,17 @@ namespace SOLTEVIA.GALDEVEL
 
         private void ThemeMask(int cmd, object info, object data, object data1)
         {
-            ArrayList arrayList = new ArrayList();
-            ArrayList arrayList2 = new ArrayList();
+            ArrayList imageArray = new ArrayList();
+            ArrayList nameArray = new ArrayList();
             switch (cmd)
             {
                 case 0:
-                    if (CheakMaskFile(cmd, arrayList, arrayList2))
+                    if (CheakMaskFile(cmd, imageArray, nameArray))
                     {
-                        ucThemeMask1.SetThemeMask(arrayList, arrayList2);
+                        ucThemeMask1.SetThemeMask(imageArray, nameArray);
                     }
-                    arrayList.Clear();
-                    arrayList2.Clear();
+                    imageArray.Clear();
+                    nameArray.Clear();
                     break;
                 case 16:
                     {
@@ -357,9 +357,9 @@ namespace SOLTEVIA.GALDEVEL
                             bitmap = ((directionB == 0 || directionB == 180) ? new Bitmap(Application.StartupPath + GifDirectoryWebMB320240 + fileName) : new Bitmap(Application.StartupPath + GifDirectoryWebMB240320 + fileName));
                         }
                         bitmap.Save(GifDirectory + "\\01.png");
-                        byte[] data2 = BitmapToByte(bitmap);
+                        byte[] bytes = BitmapToByte(bitmap);
                         bitmap.Dispose();
-                        bitmap = ByteToBitmap(data2);
+                        bitmap = ByteToBitmap(bytes);
                         Bitmap image = ucScreenImageBK1.ucScreenImage1.bitmapMB;
                         ucScreenImageBK1.ucScreenImage1.bitmapMB = bitmap;
                         ucScreenImageBK1.ucScreenImage1.WvalMB = bitmap.Width;
@@ -381,15 +381,15 @@ namespace SOLTEVIA.GALDEVEL
             switch (cmd)
             {
                 case 1:
-                    myUIMode = 1;
-                    myMode = 0;
+                    myUIMode = MyUIMode_BeiJing;
+                    myMode = SysModeImage;
                     myBjxs = (bool)info;
                     myTpxs = false;
                     buttonMS_Mode();
                     break;
                 case 2:
-                    myUIMode = 2;
-                    myMode = 16;
+                    myUIMode = MyUIMode_TouPing;
+                    myMode = SysModeScreenshot;
                     myTpxs = (bool)info;
                     myBjxs = false;
                     buttonMS_Mode();
@@ -405,8 +405,7 @@ namespace SOLTEVIA.GALDEVEL
                     {
                         FontDialog fontDialog = new FontDialog();
                         fontDialog.Font = myFont0;
-                        DialogResult dialogResult = fontDialog.ShowDialog();
-                        if (dialogResult == DialogResult.OK)
+                        if (fontDialog.ShowDialog() == DialogResult.OK)
                         {
                             myFont0 = fontDialog.Font;
                             ucThemeSetting1.ucDingYiWenBen1.labelFont.Text = myFont0.Name;
@@ -419,8 +418,7 @@ namespace SOLTEVIA.GALDEVEL
                 case 19:
                     {
                         ColorDialog colorDialog = new ColorDialog();
-                        DialogResult dialogResult2 = colorDialog.ShowDialog();
-                        if (dialogResult2 == DialogResult.OK)
+                        if (colorDialog.ShowDialog() == DialogResult.OK)
                         {
                             myColor0 = colorDialog.Color;
                             ucThemeSetting1.ucDingYiWenBen1.labelColor.BackColor = myColor0;
@@ -471,50 +469,46 @@ namespace SOLTEVIA.GALDEVEL
                     break;
                 case 36:
                     {
-                        FontDialog fontDialog4 = new FontDialog();
-                        fontDialog4.Font = GetMyFont(0, myTextIndex);
-                        DialogResult dialogResult4 = fontDialog4.ShowDialog();
-                        if (dialogResult4 == DialogResult.OK)
+                        FontDialog fontDialog = new FontDialog();
+                        fontDialog.Font = GetMyFont(0, myTextIndex);
+                        if (fontDialog.ShowDialog() == DialogResult.OK)
                         {
-                            SetMyFont(0, myTextIndex, fontDialog4.Font);
+                            SetMyFont(0, myTextIndex, fontDialog.Font);
                             UC_XiTongXinXi_Setting();
                             UC_XiTongXinXi_ScreenImage_Setting(false);
                         }
-                        fontDialog4.Dispose();
+                        fontDialog.Dispose();
                         break;
                     }
                 case 37:
                     {
-                        FontDialog fontDialog3 = new FontDialog();
-                        fontDialog3.Font = GetMyFont(1, myTextIndex);
-                        DialogResult dialogResult3 = fontDialog3.ShowDialog();
-                        if (dialogResult3 == DialogResult.OK)
+                        FontDialog fontDialog = new FontDialog();
+                        fontDialog.Font = GetMyFont(1, myTextIndex);
+                        if (fontDialog.ShowDialog() == DialogResult.OK)
                         {
-                            SetMyFont(1, myTextIndex, fontDialog3.Font);
+                            SetMyFont(1, myTextIndex, fontDialog.Font);
                             UC_XiTongXinXi_Setting();
                             UC_XiTongXinXi_ScreenImage_Setting(false);
                         }
-                        fontDialog3.Dispose();
+                        fontDialog.Dispose();
                         break;
                     }
                 case 38:
                     {
-                        ColorDialog colorDialog2 = new ColorDialog();
-                        DialogResult dialogResult5 = colorDialog2.ShowDialog();
-                        if (dialogResult5 == DialogResult.OK)
+                        ColorDialog colorDialog = new ColorDialog();
+                        if (colorDialog.ShowDialog() == DialogResult.OK)
                         {
-                            SetMyColor(0, myTextIndex, colorDialog2.Color);
+                            SetMyColor(0, myTextIndex, colorDialog.Color);
                             UC_XiTongXinXi_Setting();
                             UC_XiTongXinXi_ScreenImage_Setting(false);
                         }
-                        colorDialog2.Dispose();
+                        colorDialog.Dispose();
                         break;
                     }
                 case 39:
                     {
                         ColorDialog colorDialog = new ColorDialog();
-                        DialogResult dialogResult6 = colorDialog.ShowDialog();
-                        if (dialogResult6 == DialogResult.OK)
+                        if (colorDialog.ShowDialog() == DialogResult.OK)
                         {
                             SetMyColor(1, myTextIndex, colorDialog.Color);
                             UC_XiTongXinXi_Setting();
@@ -575,52 +569,48 @@ namespace SOLTEVIA.GALDEVEL
                     break;
                 case 85:
                     {
-                        FontDialog fontDialog4 = new FontDialog();
-                        fontDialog4.Font = myFontNyr;
-                        DialogResult dialogResult4 = fontDialog4.ShowDialog();
-                        if (dialogResult4 == DialogResult.OK)
+                        FontDialog fontDialog = new FontDialog();
+                        fontDialog.Font = myFontNyr;
+                        if (fontDialog.ShowDialog() == DialogResult.OK)
                         {
-                            myFontNyr = fontDialog4.Font;
+                            myFontNyr = fontDialog.Font;
                             ucThemeSetting1.ucShiJianXianShi1.labelNFont.Text = myFontNyr.Name;
                             ucThemeSetting1.ucShiJianXianShi1.labelNSize.Text = Math.Round(myFontNyr.Size, 0).ToString();
                             ucScreenImageBK1.ucScreenImage1.fontNumberNYR = myFontNyr;
                         }
-                        fontDialog4.Dispose();
+                        fontDialog.Dispose();
                         break;
                     }
                 case 86:
                     {
-                        ColorDialog colorDialog2 = new ColorDialog();
-                        DialogResult dialogResult6 = colorDialog2.ShowDialog();
-                        if (dialogResult6 == DialogResult.OK)
+                        ColorDialog colorDialog = new ColorDialog();
+                        if (colorDialog.ShowDialog() == DialogResult.OK)
                         {
-                            myColorNyr = colorDialog2.Color;
+                            myColorNyr = colorDialog.Color;
                             ucThemeSetting1.ucShiJianXianShi1.labelNColor.BackColor = myColorNyr;
                             ucScreenImageBK1.ucScreenImage1.fontNumberBrushNYR.Color = myColorNyr;
                         }
-                        colorDialog2.Dispose();
+                        colorDialog.Dispose();
                         break;
                     }
                 case 87:
                     {
-                        FontDialog fontDialog3 = new FontDialog();
-                        fontDialog3.Font = myFontSfm;
-                        DialogResult dialogResult3 = fontDialog3.ShowDialog();
-                        if (dialogResult3 == DialogResult.OK)
+                        FontDialog fontDialog = new FontDialog();
+                        fontDialog.Font = myFontSfm;
+                        if (fontDialog.ShowDialog() == DialogResult.OK)
                         {
-                            myFontSfm = fontDialog3.Font;
+                            myFontSfm = fontDialog.Font;
                             ucThemeSetting1.ucShiJianXianShi1.labelXFont.Text = myFontSfm.Name;
                             ucThemeSetting1.ucShiJianXianShi1.labelXSize.Text = Math.Round(myFontSfm.Size, 0).ToString();
                             ucScreenImageBK1.ucScreenImage1.fontNumberSFM = myFontSfm;
                         }
-                        fontDialog3.Dispose();
+                        fontDialog.Dispose();
                         break;
                     }
                 case 88:
                     {
                         ColorDialog colorDialog = new ColorDialog();
-                        DialogResult dialogResult5 = colorDialog.ShowDialog();
-                        if (dialogResult5 == DialogResult.OK)
+                        if (colorDialog.ShowDialog() == DialogResult.OK)
                         {
                             myColorSfm = colorDialog.Color;
                             ucThemeSetting1.ucShiJianXianShi1.labelXColor.BackColor = myColorSfm;
@@ -635,30 +625,28 @@ namespace SOLTEVIA.GALDEVEL
                     break;
                 case 90:
                     {
-                        FontDialog fontDialog2 = new FontDialog();
-                        fontDialog2.Font = myFontXq;
-                        DialogResult dialogResult2 = fontDialog2.ShowDialog();
-                        if (dialogResult2 == DialogResult.OK)
+                        FontDialog fontDialog = new FontDialog();
+                        fontDialog.Font = myFontXq;
+                        if (fontDialog.ShowDialog() == DialogResult.OK)
                         {
-                            myFontXq = fontDialog2.Font;
+                            myFontXq = fontDialog.Font;
                             ucThemeSetting1.ucShiJianXianShi1.labelXQFont.Text = myFontXq.Name;
                             ucThemeSetting1.ucShiJianXianShi1.labelXQSize.Text = Math.Round(myFontXq.Size, 0).ToString();
                             ucScreenImageBK1.ucScreenImage1.fontNumberXQ = myFontXq;
                         }
-                        fontDialog2.Dispose();
+                        fontDialog.Dispose();
                         break;
                     }
                 case 91:
                     {
-                        ColorDialog colorDialog3 = new ColorDialog();
-                        DialogResult dialogResult7 = colorDialog3.ShowDialog();
-                        if (dialogResult7 == DialogResult.OK)
+                        ColorDialog colorDialog = new ColorDialog();
+                        if (colorDialog.ShowDialog() == DialogResult.OK)
                         {
-                            myColorXq = colorDialog3.Color;
+                            myColorXq = colorDialog.Color;
                             ucThemeSetting1.ucShiJianXianShi1.labelXQColor.BackColor = myColorXq;
                             ucScreenImageBK1.ucScreenImage1.fontNumberBrushXQ.Color = myColorXq;
                         }
-                        colorDialog3.Dispose();
+                        colorDialog.Dispose();
                         break;
                     }
                 case 96:
@@ -699,46 +687,42 @@ namespace SOLTEVIA.GALDEVEL
             GetDirList(dir, dirList);
             foreach (DirectoryInfo item in dirList)
             {
-                string fullName = item.FullName;
-                string path = fullName.Replace(dir.FullName, destDir);
+                string path = item.FullName.Replace(dir.FullName, destDir);
                 if (!Directory.Exists(path))
                 {
                     Directory.CreateDirectory(path);
                 }
             }
-            foreach (FileInfo item2 in fileList)
+            foreach (FileInfo file in fileList)
             {
-                string fullName2 = item2.FullName;
-                string destFileName = fullName2.Replace(dir.FullName, destDir);
-                File.Copy(fullName2, destFileName, overwrite: true);
+                string destFileName = file.FullName.Replace(dir.FullName, destDir);
+                File.Copy(file.FullName, destFileName, overwrite: true);
             }
         }
 
         private void GetFileList(DirectoryInfo dir, List<FileInfo> fileList)
         {
             fileList.AddRange(dir.GetFiles());
-            DirectoryInfo[] directories = dir.GetDirectories();
-            foreach (DirectoryInfo dir2 in directories)
+            foreach (DirectoryInfo subDir in dir.GetDirectories())
             {
-                GetFileList(dir2, fileList);
+                GetFileList(subDir, fileList);
             }
         }
 
         private void GetDirList(DirectoryInfo dir, List<DirectoryInfo> dirList)
         {
             dirList.AddRange(dir.GetDirectories());
-            DirectoryInfo[] directories = dir.GetDirectories();
-            foreach (DirectoryInfo dir2 in directories)
+            foreach (DirectoryInfo subDir in dir.GetDirectories())
             {
-                GetDirList(dir2, dirList);
+                GetDirList(subDir, dirList);
             }
         }
 
         public void ChangeFileTheme()
         {
-            int num = myTheme;
+            int theme = myTheme;
             ReadFileTheme(false);
-            myTheme = num;
+            myTheme = theme;
             ucThemeLocal1.Reset_Button();
         }
 
@@ -746,11 +730,11 @@ namespace SOLTEVIA.GALDEVEL
         {
             if (bl)
             {
-                int num2 = myTheme;
+                int theme = myTheme;
                 ReadFileThemeSub();
                 if (fileThemeFile.Equals(fileThemeVal))
                 {
-                    myTheme = num2;
+                    myTheme = theme;
                 }
                 FileStream fileStream = new FileStream(fileThemeFile, FileMode.OpenOrCreate);
                 BinaryWriter binaryWriter = new BinaryWriter(fileStream);
@@ -768,7 +752,7 @@ namespace SOLTEVIA.GALDEVEL
                 fileStream.Dispose();
                 if (!fileThemeFile.Equals(fileThemeVal))
                 {
-                    myTheme = num2;
+                    myTheme = theme;
                     FileStream fileStream2 = new FileStream(fileThemeVal, FileMode.OpenOrCreate);
                     BinaryWriter binaryWriter2 = new BinaryWriter(fileStream2);
                     binaryWriter2.Write((byte)220);

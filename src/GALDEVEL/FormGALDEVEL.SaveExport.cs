@@ -63,13 +63,13 @@ namespace SOLTEVIA.GALDEVEL
             }
             imageArray.Clear();
             #endregion
-            if (Directory.Exists(GifDirectory + ThemeML + (string)themeArray[(int)myTheme]))
+            if (Directory.Exists(GifDirectory + ThemeML + (string)themeArray[myTheme]))
             {
-                Directory.Delete(GifDirectory + ThemeML + (string)themeArray[(int)myTheme], true);  //删除文件夹及文件夹下面所有的子文件夹和文件
+                Directory.Delete(GifDirectory + ThemeML + (string)themeArray[myTheme], true);  //删除文件夹及文件夹下面所有的子文件夹和文件
             }
-            Directory.CreateDirectory(GifDirectory + ThemeML + (string)themeArray[(int)myTheme]);
-            CopyDireToDire(GifDirectory, GifDirectory + ThemeML + (string)themeArray[(int)myTheme]);
-            string str = GifDirectory + ThemeML + (string)themeArray[(int)myTheme] + "\\Theme.png";
+            Directory.CreateDirectory(GifDirectory + ThemeML + (string)themeArray[myTheme]);
+            CopyDireToDire(GifDirectory, GifDirectory + ThemeML + (string)themeArray[myTheme]);
+            string str = GifDirectory + ThemeML + (string)themeArray[myTheme] + "\\Theme.png";
             if (File.Exists(str))
             {
                 try
@@ -81,7 +81,7 @@ namespace SOLTEVIA.GALDEVEL
                 }
             }
 
-            FileStream fs = new FileStream(GifDirectory + ThemeML + (string)themeArray[(int)myTheme] + "\\config1.dc", FileMode.OpenOrCreate);
+            FileStream fs = new FileStream(GifDirectory + ThemeML + (string)themeArray[myTheme] + "\\config1.dc", FileMode.OpenOrCreate);
             BinaryWriter bw = new BinaryWriter(fs);
             bw.Write((byte)220);
             bw.Write(myTextMode);//文本模式

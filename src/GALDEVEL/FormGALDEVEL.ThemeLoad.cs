@@ -404,10 +404,10 @@ namespace SOLTEVIA.GALDEVEL {
                 byte[] btimg = BitmapToByte(bitmap0);
                 bitmap0.Dispose();
                 bitmap0 = ByteToBitmap(btimg);
-                Bitmap bitmap001 = ucScreenImageBK1.ucScreenImage1.bitmapMB;
+                Bitmap oldBitmap = ucScreenImageBK1.ucScreenImage1.bitmapMB;
                 ucScreenImageBK1.ucScreenImage1.bitmapMB = bitmap0;
-                if (bitmap001 != null) {
-                    bitmap001.Dispose();
+                if (oldBitmap != null) {
+                    oldBitmap.Dispose();
                 }
                 ucScreenImageBK1.ucScreenImage1.WvalMB = bitmap0.Width;
                 ucScreenImageBK1.ucScreenImage1.HvalMB = bitmap0.Height;
@@ -427,13 +427,13 @@ namespace SOLTEVIA.GALDEVEL {
                 try {
                     byte iniState = binaryReader.ReadByte();
                     if (iniState == 220) {
-                        int intvaltemp = binaryReader.ReadInt32();
-                        gifDelays = new int[intvaltemp];
+                        int frameCount = binaryReader.ReadInt32();
+                        gifDelays = new int[frameCount];
 
-                        for (int i = 0; i < intvaltemp; i++) {
+                        for (int i = 0; i < frameCount; i++) {
                             gifDelays[i] = binaryReader.ReadInt32();
                         }
-                        for (int k = 0; k < intvaltemp; k++) {
+                        for (int k = 0; k < frameCount; k++) {
                             int intval = binaryReader.ReadInt32();
                             Bitmap bitmap0 = ByteToBitmap(binaryReader.ReadBytes(intval));
                             imageArray.Add(bitmap0);

@@ -393,9 +393,9 @@ namespace SOLTEVIA.GALDEVEL
 		{
 			Graphics graphics = Graphics.FromHwnd(IntPtr.Zero);
 			IntPtr hdc = graphics.GetHdc();
-			int deviceCaps = FormGALDEVEL.GetDeviceCaps(hdc, 117);
+			int deviceCaps = FormGALDEVEL.GetDeviceCaps(hdc, (int)DeviceCap.DESKTOPVERTRES);
 			graphics.ReleaseHdc(hdc);
-			return (double)deviceCaps / (double)Screen.PrimaryScreen.Bounds.Height;
+			return (double)deviceCaps / Screen.PrimaryScreen.Bounds.Height;
 		}
 
 		private void CheckDirectoryExist()
@@ -438,19 +438,19 @@ namespace SOLTEVIA.GALDEVEL
 				Thread.Sleep(500);
 			}
 			Thread.Sleep(500);
-			int num = 0;
+			int line = 0;
 			this.ucInfoImage1.myLine = 0;
-			this.ucInfoImage1.myName = Form1.formSystemInfo.GetSystemInfo(1, ref num);
+			this.ucInfoImage1.myName = Form1.formSystemInfo.GetSystemInfo(1, ref line);
 			this.ucInfoImage2.myLine = 0;
-			this.ucInfoImage2.myName = Form1.formSystemInfo.GetSystemInfo(3, ref num);
+			this.ucInfoImage2.myName = Form1.formSystemInfo.GetSystemInfo(3, ref line);
 			this.ucInfoImage3.myLine = 0;
-			this.ucInfoImage3.myName = Form1.formSystemInfo.GetSystemInfo(2, ref num);
+			this.ucInfoImage3.myName = Form1.formSystemInfo.GetSystemInfo(2, ref line);
 			this.ucInfoImage4.myLine = 0;
-			this.ucInfoImage4.myName = Form1.formSystemInfo.GetSystemInfo(4, ref num);
+			this.ucInfoImage4.myName = Form1.formSystemInfo.GetSystemInfo(4, ref line);
 			this.ucInfoImage5.myLine = 0;
-			this.ucInfoImage5.myName = Form1.formSystemInfo.GetSystemInfo(6, ref num);
+			this.ucInfoImage5.myName = Form1.formSystemInfo.GetSystemInfo(6, ref line);
 			this.ucInfoImage6.myLine = 0;
-			this.ucInfoImage6.myName = Form1.formSystemInfo.GetSystemInfo(5, ref num);
+			this.ucInfoImage6.myName = Form1.formSystemInfo.GetSystemInfo(5, ref line);
 			this.SaveFileM1_M6();
 		}
 
@@ -770,9 +770,9 @@ namespace SOLTEVIA.GALDEVEL
 			{
 				if (binaryReader.ReadByte() == 220)
 				{
-					int num = binaryReader.ReadInt32();
+					int count = binaryReader.ReadInt32();
 					this.myTheme = binaryReader.ReadInt32();
-					for (int i = 0; i < num; i++)
+					for (int i = 0; i < count; i++)
 					{
 						this.themeArray.Add(binaryReader.ReadString());
 					}
@@ -821,7 +821,7 @@ namespace SOLTEVIA.GALDEVEL
 			{
 				if (binaryReader.ReadByte() == 220)
 				{
-					int num = binaryReader.ReadInt32();
+					binaryReader.ReadInt32();
 					this.myTheme = binaryReader.ReadInt32();
 				}
 			}
