@@ -15,6 +15,7 @@ namespace SOLTEVIA.DCUserControl
         {
             this.ucScreenImage1 = new UCScreenImage();
             this.ucScreenImage1.SizeChanged += (s, e) => this.CenterScreenImage();
+            this.ucScreenImage1.LocationChanged += (s, e) => this.CenterScreenImage();
             this.SizeChanged += (s, e) => this.CenterScreenImage();
             this.Controls.Add(this.ucScreenImage1);
             this.CenterScreenImage();

@@ -114,12 +114,16 @@ namespace SOLTEVIA.Tests
                 Assert.Equal(24, box.Height);
                 Assert.Equal(90, Ui.Get<int>(page, "directionB"));
                 Assert.Equal(new Size(240, 320), preview.Size);
+                Ui.Pump(300);
+                Assert.Equal(new Point(66, 26), preview.Location);
                 Assert.True(preview.XvalXQ < 240 && preview.XvalXQ > 150);
 
                 Ui.Get<TextBox>(page, "textBoxCMM").Text = "竖屏";
                 Ui.Click(Ui.Get<Button>(page, "buttonBCZT"));
                 Ui.Call(page, "ThemeLocal", 16, 0, null, null);
                 Assert.Equal(new Size(320, 240), preview.Size);
+                Ui.Pump(300);
+                Assert.Equal(new Point(26, 66), preview.Location);
                 Ui.Call(page, "ThemeLocal", 16, 10, null, null);
                 Assert.Equal(90, Ui.Get<int>(page, "directionB"));
                 Assert.Equal(new Size(240, 320), preview.Size);
