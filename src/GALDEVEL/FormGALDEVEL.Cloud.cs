@@ -125,6 +125,8 @@ namespace SOLTEVIA.GALDEVEL
                     }
                     catch
                     {
+                        nameArray.RemoveAt(w3);
+                        continue;
                     }
                     w3++;
                 }
@@ -221,6 +223,8 @@ namespace SOLTEVIA.GALDEVEL
                     }
                     catch
                     {
+                        nameArray.RemoveAt(w2);
+                        continue;
                     }
                     w2++;
                 }
@@ -317,6 +321,8 @@ namespace SOLTEVIA.GALDEVEL
                     }
                     catch
                     {
+                        nameArray.RemoveAt(w2);
+                        continue;
                     }
                     w2++;
                 }
@@ -413,6 +419,8 @@ namespace SOLTEVIA.GALDEVEL
                     }
                     catch
                     {
+                        nameArray.RemoveAt(w3);
+                        continue;
                     }
                     w3++;
                 }
@@ -509,6 +517,8 @@ namespace SOLTEVIA.GALDEVEL
                     }
                     catch
                     {
+                        nameArray.RemoveAt(w2);
+                        continue;
                     }
                     w2++;
                 }
@@ -701,18 +711,19 @@ namespace SOLTEVIA.GALDEVEL
                 reqFTP.Credentials = FtpCredential();
                 reqFTP.Method = WebRequestMethods.Ftp.ListDirectory;
                 reqFTP.UseBinary = true;
-                FtpWebResponse response = (FtpWebResponse)reqFTP.GetResponse();
-                StreamReader reader = new StreamReader(response.GetResponseStream());
-                string line = reader.ReadLine();
-                while (line != null)
+                using (FtpWebResponse response = (FtpWebResponse)reqFTP.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
                 {
-                    result.Append(line);
-                    result.Append("\n");
-                    line = reader.ReadLine();
+                    string line = reader.ReadLine();
+                    while (line != null)
+                    {
+                        result.Append(line);
+                        result.Append("\n");
+                        line = reader.ReadLine();
+                    }
                 }
-                result.Remove(result.ToString().LastIndexOf('\n'), 1);
-                reader.Close();
-                response.Close();
+                if (result.Length > 0)
+                    result.Remove(result.ToString().LastIndexOf('\n'), 1);
                 return result.ToString().Split('\n');
             }
             catch
@@ -761,12 +772,11 @@ namespace SOLTEVIA.GALDEVEL
                 reqFTP.Credentials = FtpCredential();
                 reqFTP.Method = WebRequestMethods.Ftp.ListDirectory;
                 reqFTP.UseBinary = true;
-                FtpWebResponse response = (FtpWebResponse)reqFTP.GetResponse();
-                StreamReader reader = new StreamReader(response.GetResponseStream());
-                string[] fileList = reader.ReadToEnd().Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
-                reader.Close();
-                response.Close();
-                return fileList;
+                using (FtpWebResponse response = (FtpWebResponse)reqFTP.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                {
+                    return reader.ReadToEnd().Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                }
             }
             catch
             {
@@ -785,10 +795,11 @@ namespace SOLTEVIA.GALDEVEL
                 reqFTP.Credentials = FtpCredential();
                 reqFTP.Method = WebRequestMethods.Ftp.DownloadFile;
                 reqFTP.UseBinary = true;
-                FtpWebResponse response = (FtpWebResponse)reqFTP.GetResponse();
                 MemoryStream memoryStream = new MemoryStream();
-                response.GetResponseStream().CopyTo(memoryStream);
-                response.Close();
+                using (FtpWebResponse response = (FtpWebResponse)reqFTP.GetResponse())
+                {
+                    response.GetResponseStream().CopyTo(memoryStream);
+                }
                 File.WriteAllBytes(localDir + fileName, memoryStream.ToArray());
                 return true;
             }

@@ -429,7 +429,14 @@ namespace SOLTEVIA.GALDEVEL
                     imagePicture = null;
                     myUISubMode = 0;
                     buttonMS_Mode();
-                    My_Gif_Generate_Event(fileDialog.FileName);
+                    try
+                    {
+                        My_Gif_Generate_Event(fileDialog.FileName);
+                    }
+                    catch
+                    {
+                        MessageBox.Show("图像格式有误，请重新选择!");
+                    }
                     ImageCount = 0;
                     gifCount = 0;
                     isGifMode = true;
@@ -469,7 +476,16 @@ namespace SOLTEVIA.GALDEVEL
             int directionMode = directionB;
 
             Bitmap gif = new Bitmap(gifAddr);
-            PropertyItem propItem = gif.GetPropertyItem(GIF_DELAYS_ARRAY_VAL);
+            PropertyItem propItem;
+            try
+            {
+                propItem = gif.GetPropertyItem(GIF_DELAYS_ARRAY_VAL);
+            }
+            catch
+            {
+                gif.Dispose();
+                throw;
+            }
             byte[] bytes = propItem.Value;
             FrameDimension objDimension = new FrameDimension(gif.FrameDimensionsList[0]);
             int frameCount = gif.GetFrameCount(FrameDimension.Time);

@@ -472,25 +472,27 @@ namespace SOLTEVIA.GALDEVEL
 						isGifMode = true;
 						gifCount = 0;
 						ImageCount = 0;
-						FileStream fileStream2 = new FileStream(GifDirectory + "\\Theme.zt", FileMode.OpenOrCreate);
-						BinaryWriter binaryWriter = new BinaryWriter(fileStream2);
-						binaryWriter.Write((byte)220);
-						binaryWriter.Write(gifDelays.Length);
-						for (int m = 0; m < gifDelays.Length; m++)
+						using (FileStream fileStream2 = new FileStream(GifDirectory + "\\Theme.zt", FileMode.OpenOrCreate))
 						{
-							binaryWriter.Write(gifDelays[m]);
+							BinaryWriter binaryWriter = new BinaryWriter(fileStream2);
+							binaryWriter.Write((byte)220);
+							binaryWriter.Write(gifDelays.Length);
+							for (int m = 0; m < gifDelays.Length; m++)
+							{
+								binaryWriter.Write(gifDelays[m]);
+							}
+							for (int n = 0; n < imageArray.Count; n++)
+							{
+								byte[] array = BitmapToByte((Bitmap)imageArray[n]);
+								binaryWriter.Write(array.Length);
+								binaryWriter.Write(array);
+							}
+							binaryWriter.Flush();
+							binaryWriter.Close();
+							binaryWriter.Dispose();
+							fileStream2.Close();
+							fileStream2.Dispose();
 						}
-						for (int n = 0; n < imageArray.Count; n++)
-						{
-							byte[] array = BitmapToByte((Bitmap)imageArray[n]);
-							binaryWriter.Write(array.Length);
-							binaryWriter.Write(array);
-						}
-						binaryWriter.Flush();
-						binaryWriter.Close();
-						binaryWriter.Dispose();
-						fileStream2.Close();
-						fileStream2.Dispose();
 					}
 					ucComboBoxA1.SetUCComboBoxMode(directionB / 90 + 1);
 					buttonMS_Mode();
@@ -501,6 +503,8 @@ namespace SOLTEVIA.GALDEVEL
 			}
 			catch
 			{
+				button_Click_Event(true);
+				MessageBox.Show("主题文件有误，请重新选择!");
 			}
 			finally
 			{

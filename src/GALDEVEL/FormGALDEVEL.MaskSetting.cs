@@ -78,6 +78,8 @@ namespace SOLTEVIA.GALDEVEL
                     }
                     catch
                     {
+                        nameArray.RemoveAt(l);
+                        l--;
                     }
                 }
             }
@@ -125,6 +127,8 @@ namespace SOLTEVIA.GALDEVEL
                     }
                     catch
                     {
+                        nameArray.RemoveAt(l);
+                        l--;
                     }
                 }
             }
@@ -174,6 +178,8 @@ namespace SOLTEVIA.GALDEVEL
                         }
                         catch
                         {
+                            nameArray.RemoveAt(l);
+                            l--;
                         }
                     }
                 }
@@ -221,6 +227,8 @@ namespace SOLTEVIA.GALDEVEL
                         }
                         catch
                         {
+                            nameArray.RemoveAt(l);
+                            l--;
                         }
                     }
                 }
@@ -269,6 +277,8 @@ namespace SOLTEVIA.GALDEVEL
                     }
                     catch
                     {
+                        nameArray.RemoveAt(l);
+                        l--;
                     }
                 }
             }
@@ -316,6 +326,8 @@ namespace SOLTEVIA.GALDEVEL
                     }
                     catch
                     {
+                        nameArray.RemoveAt(l);
+                        l--;
                     }
                 }
             }

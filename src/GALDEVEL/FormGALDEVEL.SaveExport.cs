@@ -453,7 +453,7 @@ namespace SOLTEVIA.GALDEVEL
             savefile.FileName = textBoxCMM.Text;
             if (savefile.ShowDialog() == DialogResult.OK)
             {
-                FileStream fs = new FileStream(savefile.FileName, FileMode.OpenOrCreate);
+                FileStream fs = new FileStream(savefile.FileName, FileMode.Create);
                 BinaryWriter bw = new BinaryWriter(fs);
                 bw.Write((byte)220);
                 bw.Write((byte)220);

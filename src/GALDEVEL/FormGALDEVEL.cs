@@ -395,6 +395,7 @@ namespace SOLTEVIA.GALDEVEL
 			IntPtr hdc = graphics.GetHdc();
 			int deviceCaps = FormGALDEVEL.GetDeviceCaps(hdc, (int)DeviceCap.DESKTOPVERTRES);
 			graphics.ReleaseHdc(hdc);
+			graphics.Dispose();
 			return (double)deviceCaps / Screen.PrimaryScreen.Bounds.Height;
 		}
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using SOLTEVIA.DCUserControl;
 using SOLTEVIA.GALDEVEL;
@@ -27,8 +28,10 @@ namespace SOLTEVIA.Tests
                     Ui.Click(Ui.Get<Button>(page, "buttonYDZT"));
                     File.WriteAllText(config, settings);
                     Assert.Empty(web.panelList.Controls);
+                    File.WriteAllText(Path.Combine(ftp.Root, "soltevia/320240/3c.png"), "3c");
                     Ui.Click(web.buttonType[0]);
-                    Assert.Equal(6, web.panelList.Controls.Count);
+                    Assert.Equal(5, web.panelList.Controls.Count);
+                    Assert.DoesNotContain(web.panelList.Controls.Cast<Control>(), button => button.Text == "3c");
                     string thumbnail = Path.Combine(Ui.Data, "USBLCD/Web/320240/1a.png");
                     DateTime fetched = File.GetLastWriteTimeUtc(thumbnail);
                     Ui.Click(web.buttonType[6]);
@@ -63,18 +66,17 @@ namespace SOLTEVIA.Tests
         [Fact]
         public void TheRound480ScreenListsItsOwnMasksAndAPickIsCentred()
         {
-            using (new Ftp())
+            using (Ftp ftp = new Ftp())
             {
                 Ui.Run(() =>
                 {
+                    File.WriteAllText(Path.Combine(ftp.Root, "soltevia/mb480y/y1.png"), "y1");
                     Form1 form1 = Ui.Start(fbl: 72, pm: 3);
                     FormGALDEVEL page = form1.formGALDEVEL;
                     UCThemeMask mask = Ui.Get<UCThemeMask>(page, "ucThemeMask1");
                     Ui.Click(Ui.Get<Button>(page, "buttonYDMB"));
-                    string[] names = new string[] { mask.panelList.Controls[0].Text, mask.panelList.Controls[1].Text };
-                    Array.Sort(names);
-                    Assert.Equal(new string[] { "y1", "y2" }, names);
-                    Ui.Click(mask.panelList.Controls[1]);
+                    Assert.Equal("y2", mask.panelList.Controls.Cast<Control>().Single().Text);
+                    Ui.Click(mask.panelList.Controls[0]);
                     UCScreenImage preview = PreviewTests.Preview(page);
                     Assert.Equal(new Size(480, 480), preview.bitmapMB.Size);
                     Assert.Equal(new Point(240, 240), new Point(preview.XvalMB, preview.YvalMB));

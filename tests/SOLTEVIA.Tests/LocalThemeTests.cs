@@ -80,7 +80,7 @@ namespace SOLTEVIA.Tests
         public void ExportThenImportOnAFreshStartBringsBackSettingsBackgroundAndMask()
         {
             string file = Path.Combine(Path.GetTempPath(), "导出主题.lzt");
-            File.Delete(file);
+            File.WriteAllBytes(file, new byte[1 << 20]);
             Color background = Color.Empty;
             Ui.Run(() =>
             {
@@ -102,16 +102,27 @@ namespace SOLTEVIA.Tests
                 Ui.Click(setting.ucMengBanXianShi1.buttonPNG);
                 PreviewTests.Preview(page).Xval1 = 33;
                 Ui.AnswerFile(file);
+                Ui.AnswerMessage();
                 Ui.Click(Ui.Get<Button>(page, "buttonDaoChu"));
                 form1.Close();
             });
-            Assert.True(File.Exists(file));
+            Assert.True(new FileInfo(file).Length < 1 << 20);
+            string broken = Path.Combine(Path.GetTempPath(), "残缺主题.lzt");
+            byte[] head = new byte[200];
+            Array.Copy(File.ReadAllBytes(file), head, head.Length);
+            File.WriteAllBytes(broken, head);
             Ui.Run(() =>
             {
                 Form1 form1 = Ui.Start();
                 FormGALDEVEL page = form1.formGALDEVEL;
                 UCThemeSetting setting = Ui.Get<UCThemeSetting>(page, "ucThemeSetting1");
                 UCScreenImage preview = PreviewTests.Preview(page);
+                Ui.AnswerFile(broken);
+                Func<string> message = Ui.AnswerMessage();
+                Ui.Click(Ui.Get<Button>(page, "buttonDaoRu"));
+                Assert.Equal("主题文件有误，请重新选择!", message());
+                Assert.True(Ui.Get<bool>(page, "isToTimer"));
+                Assert.NotNull(preview.bitmapBGK);
                 Ui.AnswerFile(file);
                 Ui.Click(Ui.Get<Button>(page, "buttonDaoRu"));
                 Assert.Equal("导出主题", Ui.Get<TextBox>(page, "textBoxCMM").Text);

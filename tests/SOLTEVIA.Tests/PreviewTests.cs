@@ -169,6 +169,14 @@ namespace SOLTEVIA.Tests
                 form1.formGALDEVEL.MyTimer_Event();
                 Assert.Empty(frames);
                 Assert.Same(Ui.Get<Bitmap>(page, "imagePicture"), preview.bitmapBGK);
+
+                string still = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "soltevia-still.gif");
+                System.IO.File.WriteAllBytes(still, Convert.FromBase64String("R0lGODlhFAAUAPAAAP8AAAAAACwAAAAAFAAUAAACEYSPqcvtD6OctNqLs968+68VADs="));
+                Ui.AnswerFile(still);
+                Func<string> message = Ui.AnswerMessage();
+                Ui.Call(page, "ThemeSetting", 50, null, null, null);
+                Assert.Equal("图像格式有误，请重新选择!", message());
+                Assert.True(Ui.Get<bool>(page, "isToTimer"));
                 form1.Close();
             });
         }
