@@ -79,7 +79,8 @@ namespace SOLTEVIA.DCUserControl
             for (int a = 0; a < 360; a += 3)
             {
                 double rad = a * Math.PI / 180;
-                e.Graphics.DrawArc(new Pen(ColorAt(Math.Cos(rad), Math.Sin(rad)), 24), this.Width / 2 - r + 12, this.Height / 2 - r + 12, 2 * r - 24, 2 * r - 24, a, 4);
+                using (Pen pen = new Pen(ColorAt(Math.Cos(rad), Math.Sin(rad)), 24))
+                    e.Graphics.DrawArc(pen, this.Width / 2 - r + 12, this.Height / 2 - r + 12, 2 * r - 24, 2 * r - 24, a, 4);
             }
             e.Graphics.FillEllipse(this.myOnOff == 1 ? Brushes.White : Brushes.DimGray, this.Width / 2 - 20, this.Height / 2 - 20, 40, 40);
         }

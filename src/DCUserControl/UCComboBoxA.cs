@@ -75,7 +75,8 @@ namespace SOLTEVIA.DCUserControl
             Graphics g = e.Graphics;
             StringFormat format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
             Brush brush = new SolidBrush(this.ForeColor);
-            g.FillRectangle(new SolidBrush(Color.FromArgb(35, 34, 39)), 0, 0, this.Width, this.boxHeight);
+            using (SolidBrush back = new SolidBrush(Color.FromArgb(35, 34, 39)))
+                g.FillRectangle(back, 0, 0, this.Width, this.boxHeight);
             g.DrawRectangle(Pens.Gray, 0, 0, this.Width - 1, this.boxHeight - 1);
             if (this.myMode >= 1 && this.myMode <= this.boxNameArray.Length)
                 g.DrawString(this.boxNameArray[this.myMode - 1], this.Font, brush, new RectangleF(0, 0, this.Width, this.boxHeight), format);
@@ -87,6 +88,8 @@ namespace SOLTEVIA.DCUserControl
                 for (int i = 0; i < this.myCount; i++)
                     g.DrawString(this.boxNameArray[i], this.Font, brush, new RectangleF(0, this.boxHeight * (i + 1), this.Width, this.boxHeight), format);
             }
+            brush.Dispose();
+            format.Dispose();
         }
     }
 }

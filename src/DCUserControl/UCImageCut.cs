@@ -121,7 +121,8 @@ namespace SOLTEVIA.DCUserControl
             if (this.myImage == null)
                 return;
             e.Graphics.DrawImage(this.myImage, this.imageRect);
-            e.Graphics.DrawRectangle(new Pen(Color.Orange, 2), this.cutRect);
+            using (Pen pen = new Pen(Color.Orange, 2))
+                e.Graphics.DrawRectangle(pen, this.cutRect);
         }
     }
 }

@@ -53,12 +53,17 @@ namespace SOLTEVIA.DCUserControl
             g.SmoothingMode = SmoothingMode.AntiAlias;
             Rectangle ring = new Rectangle(18, 18, this.Width - 36, this.Height - 36);
             Brush ringBrush = this.bitmap != null ? (Brush)new TextureBrush(this.bitmap) : new SolidBrush(Color.FromArgb(224, 144, 48));
-            g.DrawArc(new Pen(Color.FromArgb(60, 60, 70), 10), ring, 0, 360);
-            g.DrawArc(new Pen(ringBrush, 10), ring, -90, Math.Max(0, Math.Min(100, this.myVal)) * 3.6f);
+            using (Pen track = new Pen(Color.FromArgb(60, 60, 70), 10))
+                g.DrawArc(track, ring, 0, 360);
+            using (Pen pen = new Pen(ringBrush, 10))
+                g.DrawArc(pen, ring, -90, Math.Max(0, Math.Min(100, this.myVal)) * 3.6f);
+            ringBrush.Dispose();
             StringFormat format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
             Font valueFont = new Font(this.Font.FontFamily, this.textMode == 2 ? 12F : 16F, FontStyle.Bold);
             g.DrawString(this.val3, valueFont, Brushes.White, new RectangleF(0, 0, this.Width, this.Height), format);
             g.DrawString(this.Mval, this.Font, Brushes.Silver, new RectangleF(0, this.Height / 2 + 16, this.Width, 20), format);
+            valueFont.Dispose();
+            format.Dispose();
         }
     }
 }

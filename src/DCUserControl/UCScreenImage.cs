@@ -78,6 +78,7 @@ namespace SOLTEVIA.DCUserControl
             this.timer.Interval = 40;
             this.timer.Tick += (s, e) => { if (this.bitmapBGK != this.lastBGK || this.bitmapMB != this.lastMB) this.Invalidate(); };
             this.timer.Start();
+            this.Disposed += (s, e) => this.timer.Dispose();
         }
 
         private static Font NewFont()

@@ -48,8 +48,10 @@ namespace SOLTEVIA.DCUserControl
         protected override void OnPaint(PaintEventArgs e)
         {
             int x = this.myVal * (this.Width - 1) / 255;
-            e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(70, 72, 84)), 0, this.Height / 2 - 2, this.Width, 4);
-            e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(224, 144, 48)), 0, this.Height / 2 - 2, x, 4);
+            using (SolidBrush track = new SolidBrush(Color.FromArgb(70, 72, 84)))
+                e.Graphics.FillRectangle(track, 0, this.Height / 2 - 2, this.Width, 4);
+            using (SolidBrush fill = new SolidBrush(Color.FromArgb(224, 144, 48)))
+                e.Graphics.FillRectangle(fill, 0, this.Height / 2 - 2, x, 4);
             e.Graphics.FillEllipse(Brushes.White, x - 6, this.Height / 2 - 6, 12, 12);
         }
     }

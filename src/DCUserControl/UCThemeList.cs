@@ -34,6 +34,13 @@ namespace SOLTEVIA.DCUserControl
 
         protected void ShowButtons(int marked, Action<int> click)
         {
+            for (int i = this.panelList.Controls.Count - 1; i >= 0; i--)
+            {
+                Button old = (Button)this.panelList.Controls[i];
+                if (old.Image != null)
+                    old.Image.Dispose();
+                old.Dispose();
+            }
             this.panelList.Controls.Clear();
             for (int i = 0; i < this.myNames.Count; i++)
             {

@@ -22,7 +22,9 @@ namespace SOLTEVIA.Tests
                 Assert.Equal(10, local.panelList.Controls.Count);
                 Assert.Equal("默认主题4", local.panelList.Controls[3].Text);
                 Assert.NotNull(((Button)local.panelList.Controls[3]).Image);
-                Ui.Click(local.panelList.Controls[3]);
+                Button picked = (Button)local.panelList.Controls[3];
+                Ui.Click(picked);
+                Assert.True(picked.IsDisposed);
                 Assert.Equal("默认主题4", Ui.Get<TextBox>(page, "textBoxCMM").Text);
                 Assert.Equal(Color.FromArgb(48, 32, 64), PreviewTests.Preview(page).bitmapBGK.GetPixel(5, 5));
                 Assert.Equal(Color.Orange, ((Button)local.panelList.Controls[3]).FlatAppearance.BorderColor);

@@ -64,6 +64,7 @@ namespace SOLTEVIA.Tests
                 preview.SetDrawMengBan(true);
                 Assert.Equal(Color.Red.ToArgb(), Draw(preview).GetPixel(20, 80).ToArgb());
                 form1.Close();
+                Assert.False(Ui.Get<Timer>(preview, "timer").Enabled);
             });
         }
 
