@@ -40,7 +40,8 @@ namespace SOLTEVIA
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            e.Graphics.DrawRectangle(new Pen(Color.Red, 4), 2, 2, this.Width - 4, this.Height - 4);
+            using (Pen pen = new Pen(Color.Red, 4))
+                e.Graphics.DrawRectangle(pen, 2, 2, this.Width - 4, this.Height - 4);
         }
 
         protected override void OnMouseDown(MouseEventArgs e)
